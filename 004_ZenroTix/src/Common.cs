@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 namespace ZenroTix
 {
-    class Common
+    public class Common
     {
         public const int SW_SHOWNORMAL = 1;
 
@@ -54,8 +54,8 @@ namespace ZenroTix
 
             int bytesReturned = GetPrivateProfileSection(strSectionName, pReturnedString, 32767, strIniFileName);
 
-            int nAddr = pReturnedString.ToInt32();
-            int nMaxAddr = nAddr + bytesReturned;
+            long nAddr = pReturnedString.ToInt64();
+            long nMaxAddr = nAddr + bytesReturned;
 
             while (nAddr < nMaxAddr)
             {

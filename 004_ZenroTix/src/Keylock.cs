@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace ZenroTix
 {
-    class KeyLock
+    public class KeyLock
     {
         public enum Version
         {

@@ -1,0 +1,9 @@
+using NLog;
+
+namespace ZenroTix
+{
+    class WebViewForm
+    {
+        public static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    }
+}
