@@ -1,0 +1,70 @@
+// Stand-in for System.DirectoryServices.AccountManagement, the Windows domain directory, which
+// works on Windows only. The domain's users are the accounts of a passwd-format file, one a line
+// (its first field is the user name), in file order: /etc/passwd, or the file named by the
+// environment variable DOMAIN_USERS_FILE.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace System.DirectoryServices.AccountManagement
+{
+    public enum ContextType
+    {
+        Domain = 1
+    }
+
+    public class PrincipalContext : IDisposable
+    {
+        public PrincipalContext(ContextType contextType)
+        {
+        }
+
+        internal IEnumerable<string> UserNames()
+        {
+            string file = Environment.GetEnvironmentVariable("DOMAIN_USERS_FILE");
+            return File.ReadAllLines(string.IsNullOrEmpty(file) ? "/etc/passwd" : file)
+                .Where(line => line.Trim().Length > 0 && !line.StartsWith("#"))
+                .Select(line => line.Split(':')[0].Trim());
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public abstract class Principal
+    {
+        protected Principal(PrincipalContext context)
+        {
+            Context = context;
+        }
+
+        internal PrincipalContext Context { get; }
+
+        public string SamAccountName { get; set; }
+    }
+
+    public class UserPrincipal : Principal
+    {
+        public UserPrincipal(PrincipalContext context) : base(context)
+        {
+        }
+    }
+
+    public class PrincipalSearcher
+    {
+        readonly Principal _query;
+
+        public PrincipalSearcher(Principal query)
+        {
+            _query = query;
+        }
+
+        // The query's empty filter matches every user.
+        public IEnumerable<Principal> FindAll()
+        {
+            return _query.Context.UserNames().Select(name => new UserPrincipal(_query.Context) { SamAccountName = name }).ToList();
+        }
+    }
+}
