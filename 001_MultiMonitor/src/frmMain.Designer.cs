@@ -30,6 +30,7 @@ namespace MultiMonitor
             this.gbPreview = new System.Windows.Forms.GroupBox();
             this.lblMonitor = new System.Windows.Forms.Label();
             this.btnIdentify = new System.Windows.Forms.Button();
+            this.btnError = new System.Windows.Forms.Button();
             this.pnPreview = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
@@ -55,6 +56,7 @@ namespace MultiMonitor
             // 
             this.gbPreview.Controls.Add(this.lblMonitor);
             this.gbPreview.Controls.Add(this.btnIdentify);
+            this.gbPreview.Controls.Add(this.btnError);
             this.gbPreview.Controls.Add(this.pnPreview);
             resources.ApplyResources(this.gbPreview, "gbPreview");
             this.gbPreview.Name = "gbPreview";
@@ -72,6 +74,13 @@ namespace MultiMonitor
             this.btnIdentify.Name = "btnIdentify";
             this.btnIdentify.UseVisualStyleBackColor = true;
             this.btnIdentify.Click += new System.EventHandler(this.OnIdentifyBtnClick);
+            // 
+            // btnError
+            // 
+            resources.ApplyResources(this.btnError, "btnError");
+            this.btnError.Name = "btnError";
+            this.btnError.UseVisualStyleBackColor = true;
+            this.btnError.Click += new System.EventHandler(this.btnError_Click);
             // 
             // pnPreview
             // 

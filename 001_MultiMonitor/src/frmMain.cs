@@ -9,6 +9,7 @@ using Newtonsoft.Json.Linq;
 using Microsoft.Win32;
 using System.Collections.Specialized;
 using System.Collections.Generic;
+using ZenroTix;
 
 
 namespace MultiMonitor
@@ -36,6 +37,7 @@ namespace MultiMonitor
         private System.Windows.Forms.TabControl tabSetting;
         private System.Windows.Forms.TabPage pgMultiMonitor;
         private System.Windows.Forms.Button btnIdentify;
+        private System.Windows.Forms.Button btnError;
 
         private System.Windows.Forms.Label lblMonitor;
 		private string _strRootPath = null;
@@ -401,6 +403,7 @@ namespace MultiMonitor
 			    int h = (int)( p_rcMonitor.Height * p_fltScale);
                 Button btn = new Button();
                 btn.Tag = i;
+                btn.Click += new System.EventHandler(this.btnMonitor_Click);
                 btn.BackColor = System.Drawing.Color.Black;
                 btn.ForeColor = System.Drawing.Color.Yellow;
                 btn.Bounds = new Rectangle(x, y, w, h);
