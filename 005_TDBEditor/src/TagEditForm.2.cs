@@ -5,7 +5,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Collections.Generic;
-using Database = TDBEditor.Database.Tag;
 using System.Data;
 using System.Drawing;
 using System.Reflection;

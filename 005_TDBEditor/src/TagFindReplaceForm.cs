@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using System.Text.RegularExpressions;
-using Database;
+using static TDBEditor.Database;
 
 namespace TDBEditor
 {
@@ -487,7 +487,7 @@ namespace TDBEditor
 
         private bool checkReplaceTagName(GroupTag groupTag, string findName, string replaceName)
         {
-            if (!replaceName.Equals("") && replaceName[0].IsNumChar())
+            if (!replaceName.Equals("") && IsNumChar(replaceName[0]))
             {
                 return false;
             }
