@@ -41,14 +41,7 @@ namespace Tests
         {
             var texts = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => !keep.Contains(form)).ToList())
-                {
-                    texts.AddRange(AllTexts(form));
-                    form.Close();
-                }
-            };
+            timer.Tick += (sender, e) => texts.AddRange(CloseWindows(keep));
             timer.Start();
             try
             {
@@ -58,6 +51,20 @@ namespace Tests
             {
                 timer.Stop();
                 timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Closes every open window but the given ones; returns the texts of their controls.
+        /// </summary>
+        public static List<string> CloseWindows(params Form[] keep)
+        {
+            var texts = new List<string>();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => !keep.Contains(form)).ToList())
+            {
+                texts.AddRange(AllTexts(form));
+                form.Close();
             }
             return texts;
         }
@@ -77,6 +84,11 @@ namespace Tests
             {
                 yield return (string)field.GetValue(control);
             }
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
         public static object Call(object target, string method, params object[] args)

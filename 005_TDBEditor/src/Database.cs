@@ -1203,8 +1203,7 @@ namespace TDBEditor
                     isRealTag = false;
                 result += string.Format("{0}\t", this.isRealTag);
                 if (this.analogAlarm != null) result += this.analogAlarm.ToString();
-                // For a tag with no alarm, column 32 is empty and decimalPoint lands in column 33,
-                // where Parse reads it.
+                // decimalPoint is the last column, after the alarm columns, where Parse reads it.
                 result += string.Format("\t{0}", this.decimalPoint);
                 return result;
             }
@@ -1245,7 +1244,7 @@ namespace TDBEditor
                     manualResetAcc = Convert.ToBoolean(splitText[30]),
                     isRealTag = Convert.ToBoolean(splitText[31]),
                     analogAlarm = AnalogAlarm.Parse(row, pos),
-                    decimalPoint = (splitText[33] != "") ? Convert.ToDouble(splitText[33]) : 0
+                    decimalPoint = (splitText[splitText.Length - 1] != "") ? Convert.ToDouble(splitText[splitText.Length - 1]) : 0
                 };
             }
             #endregion

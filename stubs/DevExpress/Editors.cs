@@ -187,15 +187,15 @@ namespace DevExpress.XtraEditors
         {
             Properties.Changed += (sender, e) =>
             {
+                // The items are laid anew; the text stays, and keeps its item selected.
+                string text = Text;
                 DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-                if (Items.Count != Properties.Items.Count)
+                Items.Clear();
+                foreach (object item in Properties.Items)
                 {
-                    Items.Clear();
-                    foreach (object item in Properties.Items)
-                    {
-                        Items.Add(item);
-                    }
+                    Items.Add(item);
                 }
+                Text = text;
             };
         }
 

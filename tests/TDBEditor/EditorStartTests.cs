@@ -15,35 +15,37 @@ namespace Tests.TDBEditor
     {
         /// <summary>
         /// Runs the program's Main and calls inspect with the main window once it is shown; the
-        /// window is then closed. Message boxes shown instead are closed and their texts returned.
+        /// window is then closed. Windows shown before it (message boxes) are closed and their
+        /// texts returned.
         /// </summary>
         internal static List<string> RunEditor(string database, Action<TagDbEditor> inspect)
         {
             Program.Editor = null;
             Exception failure = null;
-            var texts = Ui.CloseWindowsOpenedBy(() =>
+            var texts = new List<string>();
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
             {
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (sender, e) =>
+                if (Program.Editor == null || !Program.Editor.Visible)
                 {
-                    if (Program.Editor != null && Program.Editor.Visible)
-                    {
-                        timer.Stop();
-                        try
-                        {
-                            inspect(Program.Editor);
-                        }
-                        catch (Exception ex)
-                        {
-                            failure = ex;
-                        }
-                        Program.Editor.Close();
-                    }
-                };
-                timer.Start();
-                typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { database } });
-                timer.Dispose();
-            }, Application.OpenForms.Cast<Form>().Concat(new Form[] { null }).ToArray());
+                    texts.AddRange(Ui.CloseWindows(before));
+                    return;
+                }
+                timer.Stop();
+                try
+                {
+                    inspect(Program.Editor);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                Program.Editor.Close();
+            };
+            timer.Start();
+            typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { database } });
+            timer.Dispose();
             if (failure != null)
             {
                 throw failure;
