@@ -266,10 +266,9 @@ namespace TDBEditor
                     this.txtEngineeringMax.Visible = true;
                     this.sptEngineeringMin.Visible = false;
                     this.sptEngineeringMax.Visible = false;
-                    // Float uses text editors and negates the table minimum, while the integer
-                    // branch below uses spin editors with the minimum as stored. Both index the
-                    // tables by the combo index.
-                    this.txtEngineeringMin.EditValue = -Database.DataTypeMin[selectedIndex];
+                    // Float uses text editors, while the integer branch below uses spin editors.
+                    // Both take the minimum as stored and index the tables by the combo index.
+                    this.txtEngineeringMin.EditValue = Database.DataTypeMin[selectedIndex];
                     this.txtEngineeringMax.EditValue = Database.DataTypeMax[selectedIndex];
                     this.lblFloatDecimalPoint.Enabled = true;
                     this.sptDecimalPoint.Enabled = true;

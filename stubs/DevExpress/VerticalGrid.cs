@@ -2,7 +2,10 @@
 // SelectedObject in a WinForms PropertyGrid, and RetrieveFields builds its rows from the
 // object's properties: a category row for each category (by caption), a row for each property
 // (caption: its display name; field name: its name), and child rows for the properties of a
-// property whose converter expands it (field name "Parent.Child").
+// property whose converter expands it (field name "Parent.Child"). Hidden rows leave the
+// PropertyGrid. When the selected row has a check or button repository item as its RowEdit, the
+// grid shows that editor (a CheckEdit or ButtonEdit named after the item) below the
+// PropertyGrid, writes its value into the row and raises the item's events with it as sender.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -10,6 +13,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -33,6 +37,9 @@ namespace DevExpress.XtraVerticalGrid
     public class PropertyGridControl : Control, ISupportInitialize
     {
         readonly PropertyGrid _grid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false, HelpVisible = false };
+        object _selectedObject;
+        RowFilter _filter;
+        Control _editor;
 
         public PropertyGridControl()
         {
@@ -45,6 +52,7 @@ namespace DevExpress.XtraVerticalGrid
                     CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, e.ChangedItem.Value));
                 }
             };
+            _grid.SelectedGridItemChanged += (sender, e) => ShowEditor(e.NewSelection == null ? null : GetRowByFieldName(FieldPath(e.NewSelection)));
         }
 
         public PropertyGridView ActiveViewType { get; set; }
@@ -57,8 +65,73 @@ namespace DevExpress.XtraVerticalGrid
 
         public object SelectedObject
         {
-            get { return _grid.SelectedObject; }
-            set { _grid.SelectedObject = value; }
+            get { return _selectedObject; }
+            set
+            {
+                if (_filter != null)
+                {
+                    TypeDescriptor.RemoveProvider(_filter, _selectedObject);
+                    _filter = null;
+                }
+                _selectedObject = value;
+                if (value != null)
+                {
+                    _filter = new RowFilter(TypeDescriptor.GetProvider(value), this);
+                    TypeDescriptor.AddProvider(_filter, value);
+                }
+                ShowEditor(null);
+                _grid.SelectedObject = value;
+            }
+        }
+
+        /// <summary>Shows the selected object again, after a row was hidden or shown.</summary>
+        internal void RefreshGrid()
+        {
+            _grid.SelectedObject = null;
+            _grid.SelectedObject = _selectedObject;
+        }
+
+        /// <summary>
+        /// Lays the row's check or button editor below the PropertyGrid, or removes the editor
+        /// shown before.
+        /// </summary>
+        void ShowEditor(BaseRow row)
+        {
+            if (_editor != null)
+            {
+                Controls.Remove(_editor);
+                _editor.Dispose();
+                _editor = null;
+            }
+            RepositoryItem item = row?.Properties.RowEdit;
+            if (item is RepositoryItemCheckEdit)
+            {
+                var check = new CheckEdit { Checked = Convert.ToBoolean(row.Properties.Value) };
+                check.Properties.Caption = row.Properties.Caption;
+                check.CheckedChanged += (sender, e) => EditorChanged(row, item, check.Checked, check);
+                check.Properties.Name = item.Name;
+                _editor = check;
+            }
+            else if (item is RepositoryItemButtonEdit buttonItem)
+            {
+                var button = new ButtonEdit { Text = Convert.ToString(row.Properties.Value) };
+                button.Properties.Buttons.AddRange(buttonItem.Buttons.ToArray());
+                button.Properties.ButtonClick += (sender, e) => buttonItem.RaiseButtonClick(button, e.Button);
+                button.Properties.Name = item.Name;
+                _editor = button;
+            }
+            if (_editor != null)
+            {
+                _editor.Dock = DockStyle.Bottom;
+                Controls.Add(_editor);
+            }
+        }
+
+        void EditorChanged(BaseRow row, RepositoryItem item, object value, Control editor)
+        {
+            row.Properties.Value = value;
+            item.RaiseEditValueChanged(editor);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, value));
         }
 
         /// <summary>Builds the rows anew from the selected object's properties.</summary>
@@ -69,7 +142,7 @@ namespace DevExpress.XtraVerticalGrid
             {
                 return;
             }
-            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(SelectedObject).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable))
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(SelectedObject.GetType()).Cast<PropertyDescriptor>().Where(p => p.IsBrowsable))
             {
                 BaseRow category = Rows.FirstOrDefault(row => row.Properties.Caption == property.Category);
                 if (category == null)
@@ -148,8 +221,14 @@ namespace DevExpress.XtraVerticalGrid
                 {
                     target = target?.GetType().GetProperty(names[i])?.GetValue(target);
                 }
-                var property = target?.GetType().GetProperty(names[names.Length - 1]);
-                property?.SetValue(target, value == null ? null : TypeDescriptor.GetConverter(Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType).ConvertFrom(null, System.Globalization.CultureInfo.InvariantCulture, value is string ? value : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)));
+                // A value of another type goes through the property's own converter, as an edit
+                // typed into the PropertyGrid does.
+                PropertyDescriptor property = TypeDescriptor.GetProperties(target.GetType())[names[names.Length - 1]];
+                if (value != null && !property.PropertyType.IsInstanceOfType(value) && Nullable.GetUnderlyingType(property.PropertyType)?.IsInstanceOfType(value) != true)
+                {
+                    value = property.Converter.ConvertFrom(new GridContext(target, property), System.Globalization.CultureInfo.InvariantCulture, Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                property.SetValue(target, value);
                 _grid.Refresh();
             }
         }
@@ -160,6 +239,70 @@ namespace DevExpress.XtraVerticalGrid
 
         public void EndInit()
         {
+        }
+
+        /// <summary>The owner and property of a value being converted.</summary>
+        class GridContext : ITypeDescriptorContext
+        {
+            public GridContext(object instance, PropertyDescriptor property)
+            {
+                Instance = instance;
+                PropertyDescriptor = property;
+            }
+
+            public IContainer Container => null;
+            public object Instance { get; }
+            public PropertyDescriptor PropertyDescriptor { get; }
+
+            public object GetService(Type serviceType) => null;
+
+            public bool OnComponentChanging() => true;
+
+            public void OnComponentChanged()
+            {
+            }
+        }
+
+        /// <summary>Leaves the properties of hidden rows, and of hidden categories, out of the PropertyGrid.</summary>
+        class RowFilter : TypeDescriptionProvider
+        {
+            readonly PropertyGridControl _owner;
+
+            public RowFilter(TypeDescriptionProvider parent, PropertyGridControl owner) : base(parent)
+            {
+                _owner = owner;
+            }
+
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+            {
+                return new Filtered(base.GetTypeDescriptor(objectType, instance), _owner);
+            }
+
+            class Filtered : CustomTypeDescriptor
+            {
+                readonly PropertyGridControl _owner;
+
+                public Filtered(ICustomTypeDescriptor parent, PropertyGridControl owner) : base(parent)
+                {
+                    _owner = owner;
+                }
+
+                public override PropertyDescriptorCollection GetProperties()
+                {
+                    return Visible(base.GetProperties());
+                }
+
+                public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+                {
+                    return Visible(base.GetProperties(attributes));
+                }
+
+                PropertyDescriptorCollection Visible(PropertyDescriptorCollection properties)
+                {
+                    return new PropertyDescriptorCollection(properties.Cast<PropertyDescriptor>().Where(property =>
+                        !_owner.Rows.Any(category => category.ChildRows.Any(row => row.Properties.FieldName == property.Name && !(row.Visible && category.Visible)))).ToArray());
+                }
+            }
         }
     }
 }
@@ -191,8 +334,12 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
     public class BaseRow
     {
+        readonly PropertyGridControl _grid;
+        bool _visible = true;
+
         internal BaseRow(PropertyGridControl grid, string name, string caption, string fieldName)
         {
+            _grid = grid;
             Name = name;
             Properties = new RowProperties(grid, caption, fieldName);
         }
@@ -200,7 +347,16 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public string Name { get; set; }
         public RowProperties Properties { get; }
         public BaseRowCollection ChildRows { get; } = new BaseRowCollection();
-        public bool Visible { get; set; } = true;
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                _visible = value;
+                _grid.RefreshGrid();
+            }
+        }
     }
 
     public class BaseRowCollection : Collection<BaseRow>

@@ -88,6 +88,11 @@ namespace DevExpress.XtraTab
             {
                 SelectedTab = selected;
             }
+            // The page now at the selected index is shown, even when the index itself did not change.
+            foreach (TabPage page in TabPages)
+            {
+                ((Control)page).Visible = page == SelectedTab;
+            }
             _showingPages = false;
         }
 
