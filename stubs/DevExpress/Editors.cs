@@ -209,10 +209,17 @@ namespace DevExpress.XtraEditors
             set { Text = Convert.ToString(value, CultureInfo.CurrentCulture); }
         }
 
-        /// <summary>Setting the text selects the item that reads the same, case included.</summary>
+        // A value that is none of the items, kept while no item is selected in a list that
+        // cannot be typed into.
+        string _otherValue;
+
+        /// <summary>
+        /// Setting the text selects the item that reads the same, case included; a list that
+        /// cannot be typed into keeps another value as it is.
+        /// </summary>
         public override string Text
         {
-            get { return base.Text; }
+            get { return DropDownStyle == ComboBoxStyle.DropDownList && SelectedIndex < 0 ? _otherValue ?? string.Empty : base.Text; }
             set
             {
                 for (int i = 0; i < Items.Count; i++)
@@ -226,6 +233,8 @@ namespace DevExpress.XtraEditors
                 if (DropDownStyle == ComboBoxStyle.DropDownList)
                 {
                     SelectedIndex = -1;
+                    _otherValue = value;
+                    OnTextChanged(EventArgs.Empty);
                 }
                 else
                 {
@@ -236,6 +245,10 @@ namespace DevExpress.XtraEditors
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            if (SelectedIndex >= 0)
+            {
+                _otherValue = null;
+            }
             base.OnSelectedIndexChanged(e);
             Properties.RaiseSelectedIndexChanged(this);
         }

@@ -112,7 +112,8 @@ namespace Tests.TDBEditor
         [Fact]
         public void EditingAStringTagWritesItsLengthAndInitialValue()
         {
-            var tag = new Database.StringTag { tagName = "MESSAGE", device = "PLC1.ST1", address = "D100", isRealTag = true, length = 20, initValue = "idle" };
+            // A device that device.json does not list is kept.
+            var tag = new Database.StringTag { tagName = "MESSAGE", device = "PLC9.ST1", address = "D100", isRealTag = true, length = 20, initValue = "idle" };
             _group.tags.Add(tag);
             Open(tag);
             Assert.Equal(20, Get<SpinEdit>("sptStringLength").Value);
@@ -123,7 +124,7 @@ namespace Tests.TDBEditor
             Get<MemoEdit>("memoStringInit").Text = "running";
             Update();
             var saved = (Database.StringTag)_group.tags.Single();
-            Assert.Equal(new object[] { 64, "running" }, new object[] { saved.length, saved.initValue });
+            Assert.Equal(new object[] { 64, "running", "PLC9.ST1" }, new object[] { saved.length, saved.initValue, saved.device });
         }
 
         [Fact]
