@@ -206,24 +206,15 @@ namespace DevExpress.XtraVerticalGrid
         {
             get
             {
-                object target = SelectedObject;
-                foreach (string name in fieldName.Split('.'))
-                {
-                    target = target?.GetType().GetProperty(name)?.GetValue(target);
-                }
-                return target;
+                object owner = Owner(fieldName, out string name);
+                return owner?.GetType().GetProperty(name)?.GetValue(owner);
             }
             set
             {
-                string[] names = fieldName.Split('.');
-                object target = SelectedObject;
-                for (int i = 0; i < names.Length - 1; i++)
-                {
-                    target = target?.GetType().GetProperty(names[i])?.GetValue(target);
-                }
+                object target = Owner(fieldName, out string name);
                 // A value of another type goes through the property's own converter, as an edit
                 // typed into the PropertyGrid does.
-                PropertyDescriptor property = TypeDescriptor.GetProperties(target.GetType())[names[names.Length - 1]];
+                PropertyDescriptor property = TypeDescriptor.GetProperties(target.GetType())[name];
                 if (value != null && !property.PropertyType.IsInstanceOfType(value) && Nullable.GetUnderlyingType(property.PropertyType)?.IsInstanceOfType(value) != true)
                 {
                     value = property.Converter.ConvertFrom(new GridContext(target, property), System.Globalization.CultureInfo.InvariantCulture, Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
@@ -231,6 +222,19 @@ namespace DevExpress.XtraVerticalGrid
                 property.SetValue(target, value);
                 _grid.Refresh();
             }
+        }
+
+        /// <summary>The object that holds the last property of a dotted field name, and that property's name.</summary>
+        object Owner(string fieldName, out string name)
+        {
+            string[] names = fieldName.Split('.');
+            object owner = SelectedObject;
+            for (int i = 0; i < names.Length - 1; i++)
+            {
+                owner = owner?.GetType().GetProperty(names[i])?.GetValue(owner);
+            }
+            name = names[names.Length - 1];
+            return owner;
         }
 
         public void BeginInit()
