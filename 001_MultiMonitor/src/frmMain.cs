@@ -115,6 +115,7 @@ namespace MultiMonitor
 				{
                     MessageBox.Show(Program.resourceManager.GetString("MSG_NOT_SELECT_FOLDER"));
                     this.Close();
+                    Environment.Exit( 0 );
 				}
 			}
 
@@ -317,6 +318,8 @@ namespace MultiMonitor
             else
             {
                 this.nudMonitor.Value = 1;
+                this.lstMonitors.Items[0].Text = "";
+                this.lstMonitors.Items[0].SubItems[1].Text = "";
             }
         }
 

@@ -7,6 +7,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <unistd.h>
 
 static char *read_file(const char *path, char *unix_path)
 {
@@ -184,11 +185,16 @@ static int rewrite_line(const char *section, char *line, const char *raw, void *
     return 0;
 }
 
-/* Sets key=value in the section, adding the section or file when missing; a NULL value deletes the key. */
+/* Sets key=value in the section, adding the section or file when missing; a NULL value deletes the key
+   and makes no file. */
 int WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
 {
     char unix_path[4096];
     char *text = read_file(path, unix_path);
+    if (!value && access(unix_path, F_OK) != 0) {
+        free(text);
+        return 1;
+    }
     char *tmp = malloc(strlen(unix_path) + 5);
     sprintf(tmp, "%s.tmp", unix_path);
     FILE *out = fopen(tmp, "wb");

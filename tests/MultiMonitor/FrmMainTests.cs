@@ -130,7 +130,28 @@ namespace Tests.MultiMonitor
             File.WriteAllText(Path.Combine(other, "MAIN.PGX"), "");
             File.WriteAllText(Path.Combine(other, "designEi.dat"), "[Frame]\nMonitor2=Main\nMonitor4=Main\n");
 
-            string sent = other.Replace(" ", "[sp]");
+            SendFolder(other);
+
+            Assert.Equal(other, Ui.Find<TextBox>(_form, "txtPrjPath").Text);
+            Assert.Equal(new[] { new[] { "2", "MAIN" }, new[] { "4", "MAIN" } }, Rows);
+        }
+
+        [Fact]
+        public void ReloadIntoAFolderWithoutSavedPagesKeepsNoRowOfTheLastFolder()
+        {
+            Start(_folder);
+            string other = Path.Combine(_folder, "other");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "A.PGX"), "");
+
+            SendFolder(other);
+
+            Assert.Equal(new[] { new[] { "", "" } }, Rows);
+        }
+
+        void SendFolder(string folder)
+        {
+            string sent = folder.Replace(" ", "[sp]");
             IntPtr text = Marshal.StringToHGlobalUni(sent);
             IntPtr data = Marshal.AllocHGlobal(IntPtr.Size * 3);
             Marshal.WriteIntPtr(data, IntPtr.Zero);
@@ -140,9 +161,6 @@ namespace Tests.MultiMonitor
             Ui.Call(_form, "WndProc", m);
             Marshal.FreeHGlobal(data);
             Marshal.FreeHGlobal(text);
-
-            Assert.Equal(other, Ui.Find<TextBox>(_form, "txtPrjPath").Text);
-            Assert.Equal(new[] { new[] { "2", "MAIN" }, new[] { "4", "MAIN" } }, Rows);
         }
 
         [Fact]
