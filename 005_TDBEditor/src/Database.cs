@@ -638,8 +638,9 @@ namespace TDBEditor
                 return null;
             }
             /// <summary>
-            /// "Find next" over the tree. Everything up to and including prevTag is skipped, then
-            /// the next matching tag is returned; a null prevTag starts from the top.
+            /// "Find next" over the tree. Everything up to and including prevTag is skipped (but
+            /// for the tags inside a prevTag group), then the next matching tag is returned; a null
+            /// prevTag starts from the top.
             /// </summary>
             public Tagbase FindinGroupEx(string compare, List<Tagbase> findGroup, int byItem, Tagbase prevTag, bool findArea = true)
             {
@@ -659,6 +660,14 @@ namespace TDBEditor
                         if(tag.Equals(prevTag))
                         {
                             bNext = false;
+                            // After a found group, the search goes on inside it, from its first tag.
+                            GroupTag foundGroup = tag as GroupTag;
+                            if (findArea && foundGroup != null)
+                            {
+                                Tagbase item = foundGroup.FindinGroupEx(compare, foundGroup.tags, byItem, null, findArea);
+                                if (item != null)
+                                    return item;
+                            }
                             continue;
                         }
                         else if(findArea)
@@ -873,11 +882,10 @@ namespace TDBEditor
             public bool writeInitValue { get; set; }
             public bool saveElement { get; set; }
             /// <summary>
-            /// With the default of true ignored, isRealTag is written only when it is false. A file
-            /// that omits it does not reset the value, so it stays at the C# default of false;
-            /// [DefaultValue] only controls writing.
+            /// With the default of true ignored, isRealTag is written only when it is false; a file
+            /// that omits it reads as true.
             /// </summary>
-            [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+            [JsonProperty(DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
             [DefaultValue(true)]
             public Boolean isRealTag { get; set; }
             public bool rejectSync { get; set; }
@@ -1083,9 +1091,9 @@ namespace TDBEditor
             public bool writeInitValue { get; set; }
             public bool saveElement { get; set; }
             /// <summary>
-            /// Written only when false and left false when missing on read, as on DigitalTag.
+            /// Written only when false and read as true when missing, as on DigitalTag.
             /// </summary>
-            [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+            [JsonProperty(DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
             [DefaultValue(true)]
             public bool isRealTag { get; set; }
             public bool rejectSync { get; set; }
@@ -1296,7 +1304,7 @@ namespace TDBEditor
             #region Json Properties
             public bool writeInitValue { get; set; }
             public bool saveElement { get; set; }
-            [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+            [JsonProperty(DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
             [DefaultValue(true)]
             public bool isRealTag { get; set; }
             public bool runAction { get; set; }

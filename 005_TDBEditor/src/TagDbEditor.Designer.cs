@@ -105,7 +105,6 @@ namespace TDBEditor
             this.tagTree.KeyFieldName = "uuid";
             this.tagTree.Name = "tagTree";
             this.tagTree.ParentFieldName = "groupID";
-            this.tagTree.DoubleClick += new System.EventHandler(this.btnEditTag_Click);
             // 
             // TagDbEditor
             // 

@@ -32,6 +32,9 @@ namespace Tests.TDBEditor
             Assert.Same(tank, tank.tags[0].group);
             Assert.Same(area, tank.group);
             Assert.Null(db.tags[0].group);
+            // A tag with device and address is real unless its entry says otherwise.
+            Assert.True(((Database.DigitalTag)area.tags[0]).isRealTag);
+            Assert.True(JsonConvert.DeserializeObject<Database.AnalogTag>(JsonConvert.SerializeObject(new Database.AnalogTag { tagName = "L", device = "D", address = "M1", isRealTag = true })).isRealTag);
 
             Assert.Null(Database.ReadJsonData(Write(@"{ ""version"": 1, ""tags"": [] }")));
             Assert.Null(Database.ReadJsonData(Write(@"{ ""key"": """", ""tags"": [ ")));
@@ -104,6 +107,11 @@ namespace Tests.TDBEditor
             Assert.Null(root.FindTag("pump_run", "", true));
             Assert.Null(root.FindinGroup("a1", root.tags));
             Assert.Equal("s1", root.FindinGroup("message", root.tags, true).uuid);
+            // Find Next by name after a found group goes on inside it.
+            var found = new List<string>();
+            for (Database.Tagbase tag = null; (tag = root.FindinGroupEx("a", root.tags, 1, tag)) != null; )
+                found.Add(tag.uuid);
+            Assert.Equal(new[] { "g1", "g2", "s1" }, found);
 
             Assert.True(root.RemoveTag(new Database.AnalogTag { uuid = "a1" }));
             Assert.Null(root.FindTag("a1"));
