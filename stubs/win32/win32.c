@@ -7,7 +7,6 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
-#include <unistd.h>
 
 static char *read_file(const char *path, char *unix_path)
 {
@@ -186,12 +185,12 @@ static int rewrite_line(const char *section, char *line, const char *raw, void *
 }
 
 /* Sets key=value in the section, adding the section or file when missing; a NULL value deletes the key
-   and makes no file. */
+   and leaves an empty or missing file as it is. */
 int WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
 {
     char unix_path[4096];
     char *text = read_file(path, unix_path);
-    if (!value && access(unix_path, F_OK) != 0) {
+    if (!value && !*text) {
         free(text);
         return 1;
     }
