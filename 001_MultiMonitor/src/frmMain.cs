@@ -362,13 +362,25 @@ namespace MultiMonitor
 			float p_fltScreenRatio = (float)p_intWidth / (float)p_intHeight;
 
             Graphics g = this.pnPreview.CreateGraphics();
+            g.Dispose();
 
             Size p_sizePanel = this.pnPreview.Size;
 
             float p_fltPanelRatio = (float)p_sizePanel.Width / (float)p_sizePanel.Height;
 
-            // The preview is rebuilt from scratch on every call, including after display changes.
+            // The preview is rebuilt from scratch on every call, including after display changes;
+            // the old buttons, their labels and their fonts are released.
+            Control[] p_ctrlOld = new Control[ this.pnPreview.Controls.Count ];
+            this.pnPreview.Controls.CopyTo( p_ctrlOld, 0 );
             this.pnPreview.Controls.Clear();
+            foreach ( Control p_btnOld in p_ctrlOld )
+            {
+                Font p_fontButton = p_btnOld.Font;
+                Font p_fontLabel = p_btnOld.Controls[ 0 ].Font;
+                p_btnOld.Dispose();
+                p_fontButton.Dispose();
+                p_fontLabel.Dispose();
+            }
 
 			float p_fltScale = 0.0f;
             int p_intPaddingX = 0;

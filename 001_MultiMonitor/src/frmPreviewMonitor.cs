@@ -44,6 +44,8 @@ namespace MultiMonitor
             TimeSpan ts = DateTime.Now.Subtract( _dateTime );
             if ( ts.Seconds > 1 )
             {
+                _timer.Stop();
+                _timer.Dispose();
                 this.Close();
             }
         }
