@@ -32,7 +32,7 @@ namespace SecondaryViewer
         private string _cookie;
         private string url = "";
         private string _language = "ENG";
-        private int nArgumentsNum = 8;
+        private int nArgumentsNum = 9;
         private Rectangle viewerBounds;
 
         private ChromiumWebBrowser _chrome;
@@ -76,7 +76,12 @@ namespace SecondaryViewer
                 Application.ExitThread();
                 Environment.Exit(0);
             }
-            
+            else if (args.Length <= nArgumentsNum)
+            {
+                MessageBox.Show("[SecondaryViewer] Wrong Arguments - Too few arguments");
+                Application.ExitThread();
+                Environment.Exit(0);
+            }
             else
             {
                 if (args.Length > nArgumentsNum)
@@ -150,6 +155,12 @@ namespace SecondaryViewer
 
         public void SetScreenSize(int width)
         {
+            // The page calls this on a browser thread: the window is read on its own thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<int>(SetScreenSize), width);
+                return;
+            }
             if (f_UseWebViewFitToScreen)
             {
                 // Get scale.

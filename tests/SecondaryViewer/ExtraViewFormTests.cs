@@ -150,6 +150,8 @@ namespace Tests.SecondaryViewer
         [Theory]
         [InlineData("")]
         [InlineData("ENG 100 50 800 600 usestbar fit many COOKIE http://127.0.0.1:8080/home")]
+        [InlineData("ENG 100 50 800 600")]
+        [InlineData("ENG 100 50 800 600 usestbar fit 1 COOKIE")]
         public void WrongArgumentsShowAMessageThenExit(string arguments)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SecondaryViewer.exe");
