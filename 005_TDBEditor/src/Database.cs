@@ -858,6 +858,7 @@ namespace TDBEditor
                     initValue = digitaltag.initValue;
                     writeInitValue = digitaltag.writeInitValue;
                     saveElement = digitaltag.saveElement;
+                    rejectSync = digitaltag.rejectSync;
                     // Clears isRealTag when device or address is missing, matching what
                     // ShouldSerializeisRealTag writes.
                     isRealTag = (device != string.Empty && address != string.Empty) ? digitaltag.isRealTag : false;
@@ -1054,6 +1055,7 @@ namespace TDBEditor
                     initValue = analogtag.initValue;
                     writeInitValue = analogtag.writeInitValue;
                     saveElement = analogtag.saveElement;
+                    rejectSync = analogtag.rejectSync;
                     // The same device-and-address rule for isRealTag as the digital copy.
                     isRealTag = (device != string.Empty && address != string.Empty) ? analogtag.isRealTag : false;
                     deadBand = analogtag.deadBand;
@@ -1685,6 +1687,7 @@ namespace TDBEditor
                     AlarmZone = oldA.AlarmZone;
                     AlarmDelay = oldA.AlarmDelay;
                     AlarmHysteresis = oldA.AlarmHysteresis;
+                    target = oldA.target;
 
                     offData = new OffAlarm(oldA.offData);
                     ackData = new AckAlarm(oldA.ackData);

@@ -744,12 +744,11 @@ namespace TDBEditor
         {
             if (cboDataType.SelectedIndex.Equals((int)VarType.String))
             {
-                if (cboDevice.SelectedIndex == 0)
+                if (chkVirtualTag.Checked || cboDevice.SelectedIndex == 0)
                 {
                     //string tag 타입일 경우
                     sptStringLength.Enabled = false;
-                    // The first device entry fixes the length at 200, the same rule as for virtual
-                    // tags.
+                    // A virtual tag, or the first device entry, fixes the length at 200.
                     sptStringLength.EditValue = 200;
                 }
                 else

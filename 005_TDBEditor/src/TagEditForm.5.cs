@@ -163,8 +163,8 @@ namespace TDBEditor
             /// <summary>
             /// This is the text shown on the collapsed grid row and the text handed back to
             /// ConvertFrom. A null value shows as empty, so clearing the limit is a round trip. The
-            /// format follows the current culture, which must agree with the parse in
-            /// AlarmConverter.
+            /// format follows the current culture; AlarmConverter reads its dot or comma decimal
+            /// back.
             /// </summary>
             public override string ToString()
             {
@@ -376,11 +376,11 @@ namespace TDBEditor
                     throw this.GetConvertFromException(value);
                 }
 
-                // Only a leading number is taken, with an optional minus sign and an optional
-                // fractional part after a dot, so "12.5 (HiHi)" yields 12.5. Exponents, a leading
-                // plus sign and comma decimals do not match. Input with no leading number leaves
-                // the value null, which clears the limit.
-                Match imatch = Regex.Match(value.ToString(), @"^(?<Value>-?\d+([.]\d+)?)");
+                // Only a leading number is taken, with an optional minus sign, an optional
+                // fractional part after a dot or a comma and an optional exponent, so "12.5 (HiHi)"
+                // and "12,5" yield 12.5 and "1E-05" yields 0.00001. A leading plus sign does not
+                // match. Input with no leading number leaves the value null, which clears the limit.
+                Match imatch = Regex.Match(value.ToString(), @"^(?<Value>-?\d+([.,]\d+)?([eE][-+]?\d+)?)");
 
                 // The cast assumes the converter is applied only to properties of
                 // AnalogAlarmSettings. On any other owner this throws InvalidCastException, and a
@@ -396,11 +396,10 @@ namespace TDBEditor
                 {
                     ValueType v = new ValueType();
 
-                    // The pattern only admits ASCII digits and a dot, yet this parse uses the
-                    // current culture. Under a culture whose decimal separator is a comma, "12.5"
-                    // can parse to 125 or fail.
+                    // The matched number is read with a dot as the decimal separator, whatever the
+                    // current culture.
                     if (imatch.Success)
-                        v.Value = double.Parse(imatch.Groups["Value"].Value);
+                        v.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     else
                         v.Value = null;
 
@@ -451,7 +450,7 @@ namespace TDBEditor
                     DeviationType d = new DeviationType();
 
                     if (imatch.Success)
-                        d.Value = double.Parse(imatch.Groups["Value"].Value);
+                        d.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     else
                         d.Value = null;
 
@@ -481,7 +480,7 @@ namespace TDBEditor
                     RateofChangeType r = new RateofChangeType();
 
                     if (imatch.Success)
-                        r.Value = double.Parse(imatch.Groups["Value"].Value);
+                        r.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     else
                         r.Value = null;
 

@@ -223,10 +223,10 @@ namespace TDBEditor
 
             if (cboSearchBy.SelectedIndex == 0 || cboSearchBy.SelectedIndex == 1)
             {   //Name
-                // String.Replace is case-sensitive, so both texts are upper-cased first. For
-                // example, find "abc" with replace "x" turns "ABC_1" into "X_1" but leaves "abc_1"
-                // as it is. The other fields below use case-insensitive Regex.Replace instead.
-                string strTemp = replaceTag.tagName.Replace(findWhat.ToUpper(), repaceWith.ToUpper());
+                // The find text is matched ignoring case, as the search does, and the replace text
+                // is upper-cased. For example, find "abc" with replace "x" turns "ABC_1" and
+                // "abc_1" into "X_1". The other fields below keep the replace text as typed.
+                string strTemp = Regex.Replace(replaceTag.tagName, Regex.Escape(findWhat), repaceWith.ToUpper(), RegexOptions.IgnoreCase);
                 strReplace = strTemp;
                 // If the name check fails in mode 0, the method returns before description, device
                 // or address are touched, and nothing is counted.
@@ -252,9 +252,9 @@ namespace TDBEditor
 
             if (cboSearchBy.SelectedIndex == 0 || cboSearchBy.SelectedIndex == 2)
             {  //Description
-                // findWhat is used as a regex pattern, not as literal text. For example, "A.1"
-                // also matches "AB1".
-                strReplace = Regex.Replace(replaceTag.description, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                // findWhat is matched as literal text, as the search does. For example, "A.1"
+                // does not match "AB1".
+                strReplace = Regex.Replace(replaceTag.description, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                 groupTag.tags[ix].description = strReplace;
             }
 
@@ -265,19 +265,19 @@ namespace TDBEditor
                     DigitalTag resTag = replaceTag as DigitalTag;
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {    //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).address = strReplace;
                     }
 
-                    // This branch also runs in mode 0. Any replace text other than "0" sets
-                    // isRealTag to true, and "0" sets it to false.
-                    if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 4)
+                    // Only in mode 5: any replace text other than "0" sets isRealTag to true, and
+                    // "0" sets it to false.
+                    if (cboSearchBy.SelectedIndex == 5)
                     {
                         ((DigitalTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
                     }
@@ -288,17 +288,17 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).address = strReplace;
                     }
 
-                    if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 4)
+                    if (cboSearchBy.SelectedIndex == 5)
                     {
                         ((AnalogTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
                     }
@@ -309,17 +309,17 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).address = strReplace;
                     }
 
-                    if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 4)
+                    if (cboSearchBy.SelectedIndex == 5)
                     {
                         ((StringTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
                     }

@@ -91,5 +91,22 @@ namespace Tests.TDBEditor
                 form.Close();
             });
         }
+
+        [Fact]
+        public void ReplaceInAllFieldsTakesTheFindTextLiterallyAndKeepsTheRealTagFlag()
+        {
+            string folder = TdbFiles.Create();
+            EditorStartTests.RunEditor(Path.Combine(folder, "tags.json"), editor =>
+            {
+                var run = (Database.DigitalTag)((Database.GroupTag)Ui.Field(editor, "_baseGroup")).FindTag("d1");
+                run.description = "pump (main)";
+                run.isRealTag = false;
+                TagFindReplaceForm form = Open(editor, "(main)", "(spare)", 0);
+                Ui.Find<SimpleButton>(form, "btnReplace").PerformClick();
+                Assert.Equal("pump (spare)", run.description);
+                Assert.False(run.isRealTag);
+                form.Close();
+            });
+        }
     }
 }

@@ -35,6 +35,7 @@ namespace Tests.TDBEditor
             // A tag with device and address is real unless its entry says otherwise.
             Assert.True(((Database.DigitalTag)area.tags[0]).isRealTag);
             Assert.True(JsonConvert.DeserializeObject<Database.AnalogTag>(JsonConvert.SerializeObject(new Database.AnalogTag { tagName = "L", device = "D", address = "M1", isRealTag = true })).isRealTag);
+            Assert.True(JsonConvert.DeserializeObject<Database.StringTag>(JsonConvert.SerializeObject(new Database.StringTag { tagName = "S", device = "D", address = "M1", isRealTag = true })).isRealTag);
 
             Assert.Null(Database.ReadJsonData(Write(@"{ ""version"": 1, ""tags"": [] }")));
             Assert.Null(Database.ReadJsonData(Write(@"{ ""key"": """", ""tags"": [ ")));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -107,6 +108,31 @@ namespace Tests.TDBEditor
             var limit = saved.analogAlarm.onData.Single();
             Assert.Equal(new object[] { 0, 90.0 }, new object[] { limit.index, limit.value });
             Assert.Same(_group, saved.group);
+        }
+
+        [Fact]
+        public void DeviationLimitsTypedWithADotOrAShownCommaReadTheSameInACommaCulture()
+        {
+            var alarm = new Database.AnalogAlarm { AlarmType = 1 };
+            alarm.onData.Add(new Database.AnalogAlarm.OnAlarm { index = 0, value = 10 });
+            var tag = new Database.AnalogTag { tagName = "FLOW", analogAlarm = alarm };
+            _group.tags.Add(tag);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Open(tag);
+                var grid = Get<PropertyGridControl>("prgAnalogAlarm");
+                grid.GetRowByFieldName("AlarmMajorDeviation").Properties.Value = "12.5";
+                Assert.Equal(12.5, grid.GetRowByFieldName("AlarmMajorDeviation.Value").Properties.Value);
+                grid.GetRowByFieldName("AlarmMajorDeviation").Properties.Value = "7,5";
+                Update();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(7.5, ((Database.AnalogTag)_group.tags.Single()).analogAlarm.onData.Single().value);
         }
 
         [Fact]
