@@ -28,10 +28,11 @@ class Program
         {
             // An empty UserPrincipal used as the query sets no filter, so every user account in
             // the domain matches.
-            PrincipalSearcher searcher = new PrincipalSearcher(new UserPrincipal(context));
-
+            using (UserPrincipal query = new UserPrincipal(context))
+            using (PrincipalSearcher searcher = new PrincipalSearcher(query))
+            using (PrincipalSearchResult<Principal> results = searcher.FindAll())
             // 도메인의 모든 사용자 목록을 찾습니다.
-            foreach (UserPrincipal account in searcher.FindAll())
+            foreach (UserPrincipal account in results)
             {
                 if (account != null)
                 {

@@ -33,7 +33,7 @@ namespace System.DirectoryServices.AccountManagement
         }
     }
 
-    public abstract class Principal
+    public abstract class Principal : IDisposable
     {
         protected Principal(PrincipalContext context)
         {
@@ -43,6 +43,10 @@ namespace System.DirectoryServices.AccountManagement
         internal PrincipalContext Context { get; }
 
         public string SamAccountName { get; set; }
+
+        public void Dispose()
+        {
+        }
     }
 
     public class UserPrincipal : Principal
@@ -52,7 +56,7 @@ namespace System.DirectoryServices.AccountManagement
         }
     }
 
-    public class PrincipalSearcher
+    public class PrincipalSearcher : IDisposable
     {
         readonly Principal _query;
 
@@ -62,9 +66,37 @@ namespace System.DirectoryServices.AccountManagement
         }
 
         // The query's empty filter matches every user.
-        public IEnumerable<Principal> FindAll()
+        public PrincipalSearchResult<Principal> FindAll()
         {
-            return _query.Context.UserNames().Select(name => new UserPrincipal(_query.Context) { SamAccountName = name }).ToList();
+            return new PrincipalSearchResult<Principal>(_query.Context.UserNames().Select(name => (Principal)new UserPrincipal(_query.Context) { SamAccountName = name }).ToList());
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class PrincipalSearchResult<T> : IEnumerable<T>, IDisposable
+    {
+        readonly List<T> _found;
+
+        internal PrincipalSearchResult(List<T> found)
+        {
+            _found = found;
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return _found.GetEnumerator();
+        }
+
+        Collections.IEnumerator Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 }
