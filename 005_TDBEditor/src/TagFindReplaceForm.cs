@@ -219,6 +219,10 @@ namespace TDBEditor
                 return false;
             }
 
+            // Every field below matches the find text literally, as the search does: "A.1" does
+            // not match "AB1".
+            findWhat = Regex.Escape(findWhat);
+
             string strReplace = string.Empty;            
 
             if (cboSearchBy.SelectedIndex == 0 || cboSearchBy.SelectedIndex == 1)
@@ -226,7 +230,7 @@ namespace TDBEditor
                 // The find text is matched ignoring case, as the search does, and the replace text
                 // is upper-cased. For example, find "abc" with replace "x" turns "ABC_1" and
                 // "abc_1" into "X_1". The other fields below keep the replace text as typed.
-                string strTemp = Regex.Replace(replaceTag.tagName, Regex.Escape(findWhat), repaceWith.ToUpper(), RegexOptions.IgnoreCase);
+                string strTemp = Regex.Replace(replaceTag.tagName, findWhat, repaceWith.ToUpper(), RegexOptions.IgnoreCase);
                 strReplace = strTemp;
                 // If the name check fails in mode 0, the method returns before description, device
                 // or address are touched, and nothing is counted.
@@ -252,9 +256,7 @@ namespace TDBEditor
 
             if (cboSearchBy.SelectedIndex == 0 || cboSearchBy.SelectedIndex == 2)
             {  //Description
-                // findWhat is matched as literal text, as the search does. For example, "A.1"
-                // does not match "AB1".
-                strReplace = Regex.Replace(replaceTag.description, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                strReplace = Regex.Replace(replaceTag.description, findWhat, repaceWith, RegexOptions.IgnoreCase);
                 groupTag.tags[ix].description = strReplace;
             }
 
@@ -265,13 +267,13 @@ namespace TDBEditor
                     DigitalTag resTag = replaceTag as DigitalTag;
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {    //Device
-                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).address = strReplace;
                     }
 
@@ -288,13 +290,13 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).address = strReplace;
                     }
 
@@ -309,13 +311,13 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, Regex.Escape(findWhat), repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).address = strReplace;
                     }
 
