@@ -59,7 +59,7 @@ namespace MultiMonitor
 
         /// <summary>
         /// Index 0 is always the primary screen, and the rest are ordered left to right, then top
-        /// to bottom (see InitMointorAry). Monitor number N in the list refers to _monitorAry[N],
+        /// to bottom (see InitMonitorAry). Monitor number N in the list refers to _monitorAry[N],
         /// which matches the preview button labels.
         /// </summary>
         private List<Screen> _monitorAry;//first variable must be a primary monitor
@@ -123,7 +123,7 @@ namespace MultiMonitor
 			// the screen array must be filled before Shown draws the preview.
 			makePageLists();
 			GetDesignEI();
-            this.InitMointorAry();//must init first then go to next steps
+            this.InitMonitorAry();//must init first then go to next steps
 
             // Column 0 offers a blank entry followed by 1 to MAX_MONITOR.
             StringCollection pages = new StringCollection();
@@ -576,7 +576,7 @@ namespace MultiMonitor
 
         private void DisplaySettingsChanged( object sender, EventArgs e )
         {
-            InitMointorAry();
+            InitMonitorAry();
             ShowPreview();
         }
 
@@ -585,7 +585,7 @@ namespace MultiMonitor
         /// top edge. Example: screens with left edges 1920 and -1920 plus a primary at 0 end up as
         /// [primary, -1920, 1920]. A tie on both edges goes after the existing entry.
         /// </summary>
-        protected void InitMointorAry()
+        protected void InitMonitorAry()
         {
             _monitorAry.Clear();
             for (int i = 0; i < Screen.AllScreens.Length; i++)
