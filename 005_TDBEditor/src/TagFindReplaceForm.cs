@@ -150,7 +150,7 @@ namespace TDBEditor
             }
 
             string strFindWhat = this.cboFindWhat.Text;
-            string strReplacWith = this.cboReplaceWith.Text;
+            string strReplaceWith = this.cboReplaceWith.Text;
 
             // An empty find text only moves focus back to the box. When the find and replace texts
             // are equal, nothing is done.
@@ -160,13 +160,13 @@ namespace TDBEditor
                 return;
             }
             // Returning here leaves currentPosID and bReplaceNext unchanged.
-            if (strFindWhat.Equals(strReplacWith))
+            if (strFindWhat.Equals(strReplaceWith))
             {
                 return;
             }
 
-            SetReplaceWithStringList(strReplacWith, strPreReplaceWith);
-            strPreReplaceWith = strReplacWith;
+            SetReplaceWithStringList(strReplaceWith, strPreReplaceWith);
+            strPreReplaceWith = strReplaceWith;
 
             Tagbase findTag = FindNext(strFindWhat);
             if (null == findTag)
@@ -192,7 +192,7 @@ namespace TDBEditor
             tagTree.SetFocusedNode(tagTree.FindNodeByKeyID(findTag.uuid));
 
 
-            if (!ReplaceNext(findLastGroup, findTag, strFindWhat, strReplacWith))
+            if (!ReplaceNext(findLastGroup, findTag, strFindWhat, strReplaceWith))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(Program.resManager.GetString("Msg_Replace_With_Invalid_Format"),
                    Program.resManager.GetString("Msg_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -209,7 +209,7 @@ namespace TDBEditor
             bReplaceNext = true;
         }
 
-        private bool ReplaceNext(GroupTag groupTag, Tagbase replaceTag, string findWhat, string repaceWith)
+        private bool ReplaceNext(GroupTag groupTag, Tagbase replaceTag, string findWhat, string replaceWith)
         {
             // The tag must sit directly in groupTag.tags, matched by uuid. A match inside a
             // subgroup gives -1 unless its own group is passed.
@@ -230,7 +230,7 @@ namespace TDBEditor
                 // The find text is matched ignoring case, as the search does, and the replace text
                 // is upper-cased. For example, find "abc" with replace "x" turns "ABC_1" and
                 // "abc_1" into "X_1". The other fields below keep the replace text as typed.
-                string strTemp = Regex.Replace(replaceTag.tagName, findWhat, repaceWith.ToUpper(), RegexOptions.IgnoreCase);
+                string strTemp = Regex.Replace(replaceTag.tagName, findWhat, replaceWith.ToUpper(), RegexOptions.IgnoreCase);
                 strReplace = strTemp;
                 // If the name check fails in mode 0, the method returns before description, device
                 // or address are touched, and nothing is counted.
@@ -256,7 +256,7 @@ namespace TDBEditor
 
             if (cboSearchBy.SelectedIndex == 0 || cboSearchBy.SelectedIndex == 2)
             {  //Description
-                strReplace = Regex.Replace(replaceTag.description, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                strReplace = Regex.Replace(replaceTag.description, findWhat, replaceWith, RegexOptions.IgnoreCase);
                 groupTag.tags[ix].description = strReplace;
             }
 
@@ -267,13 +267,13 @@ namespace TDBEditor
                     DigitalTag resTag = replaceTag as DigitalTag;
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {    //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((DigitalTag)groupTag.tags[ix]).address = strReplace;
                     }
 
@@ -281,7 +281,7 @@ namespace TDBEditor
                     // "0" sets it to false.
                     if (cboSearchBy.SelectedIndex == 5)
                     {
-                        ((DigitalTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
+                        ((DigitalTag)groupTag.tags[ix]).isRealTag = replaceWith.Equals("0") ? false : true;
                     }
                 }
                 else if (replaceTag is AnalogTag)
@@ -290,19 +290,19 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((AnalogTag)groupTag.tags[ix]).address = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex == 5)
                     {
-                        ((AnalogTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
+                        ((AnalogTag)groupTag.tags[ix]).isRealTag = replaceWith.Equals("0") ? false : true;
                     }
                 }
                 else if (replaceTag is StringTag)
@@ -311,19 +311,19 @@ namespace TDBEditor
 
                     if (cboSearchBy.SelectedIndex != 4 && cboSearchBy.SelectedIndex != 5)
                     {   //Device
-                        strReplace = Regex.Replace(resTag.device, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.device, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).device = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex != 3 && cboSearchBy.SelectedIndex != 5)
                     {   //Property
-                        strReplace = Regex.Replace(resTag.address, findWhat, repaceWith, RegexOptions.IgnoreCase);
+                        strReplace = Regex.Replace(resTag.address, findWhat, replaceWith, RegexOptions.IgnoreCase);
                         ((StringTag)groupTag.tags[ix]).address = strReplace;
                     }
 
                     if (cboSearchBy.SelectedIndex == 5)
                     {
-                        ((StringTag)groupTag.tags[ix]).isRealTag = repaceWith.Equals("0") ? false : true;
+                        ((StringTag)groupTag.tags[ix]).isRealTag = replaceWith.Equals("0") ? false : true;
                     }
                 }
             }
@@ -339,7 +339,7 @@ namespace TDBEditor
             nReplaceCount = 0;
 
             string strFindWhat = this.cboFindWhat.Text;
-            string strReplacWith = this.cboReplaceWith.Text;
+            string strReplaceWith = this.cboReplaceWith.Text;
 
             if (strFindWhat.Equals(string.Empty))
             {
@@ -347,18 +347,18 @@ namespace TDBEditor
                 return;
             }
 
-            if (strFindWhat.Equals(strReplacWith))
+            if (strFindWhat.Equals(strReplaceWith))
             {
                 return;
             }
 
-            SetReplaceWithStringList(strReplacWith, strPreReplaceWith);
-            strPreReplaceWith = strReplacWith;
+            SetReplaceWithStringList(strReplaceWith, strPreReplaceWith);
+            strPreReplaceWith = strReplaceWith;
 
             GroupTag replaceGroup = _findGroup;
             int byItem = cboSearchBy.SelectedIndex;
             int findArea = cboLookIn.SelectedIndex;
-            ReplaceAll(replaceGroup, strFindWhat, strReplacWith, byItem, findArea);
+            ReplaceAll(replaceGroup, strFindWhat, strReplaceWith, byItem, findArea);
             // The refresh starts from the search root, because matches may lie in any subgroup.
             TagDbEditor.RefreshReplaceData(groupTree, tagTree, replaceGroup);
             if (nReplaceCount > 0)
@@ -375,11 +375,11 @@ namespace TDBEditor
         }
 
 
-        private void ReplaceAll(GroupTag groupTag, string findWhat, string repaceWith, int byItem, int findArea)
+        private void ReplaceAll(GroupTag groupTag, string findWhat, string replaceWith, int byItem, int findArea)
         {
             string resDevice = string.Empty;
             string resAddress = string.Empty;
-            bool resReadTag = false;
+            bool resRealTag = false;
 
             foreach (Tagbase tagBase in groupTag.tags)
             {
@@ -390,21 +390,21 @@ namespace TDBEditor
                         DigitalTag resTag = tagBase as DigitalTag;
                         resDevice = resTag.device;
                         resAddress = resTag.address;
-                        resReadTag = resTag.isRealTag;
+                        resRealTag = resTag.isRealTag;
                     }
                     else if (tagBase is AnalogTag)
                     {
                         AnalogTag resTag = tagBase as AnalogTag;
                         resDevice = resTag.device;
                         resAddress = resTag.address;
-                        resReadTag = resTag.isRealTag;
+                        resRealTag = resTag.isRealTag;
                     }
                     else if (tagBase is StringTag)
                     {
                         StringTag resTag = tagBase as StringTag;
                         resDevice = resTag.device;
                         resAddress = resTag.address;
-                        resReadTag = resTag.isRealTag;
+                        resRealTag = resTag.isRealTag;
                     }
                     else
                     {
@@ -412,7 +412,7 @@ namespace TDBEditor
                         // so they never match on those fields.
                         resDevice = string.Empty;
                         resAddress = string.Empty;
-                        resReadTag = false;
+                        resRealTag = false;
                     }
                 }
 
@@ -426,35 +426,35 @@ namespace TDBEditor
                         || resDevice.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0
                         || resAddress.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                        ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                     }
                 }
                 else  if (byItem == 1)
                 {
                     if (tagBase.tagName.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                        ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                     }
                 }
                 else if (byItem == 2)
                 {
                     if (tagBase.description.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                        ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                     }
                 }
                 else if (byItem == 3)
                 {
                     if (resDevice.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                        ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                     }
                 }
                 else if (byItem == 4)
                 {
                     if (resAddress.IndexOf(findWhat, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                        ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                     }
                 }
                 else if (byItem == 5)   //RealTag
@@ -464,13 +464,13 @@ namespace TDBEditor
                     // other find text matches nothing.
                     if (!resDevice.Equals("") && !resAddress.Equals(""))  //Check interface tag
                     {
-                        if (findWhat.Equals("0") && resReadTag.Equals(false))
+                        if (findWhat.Equals("0") && resRealTag.Equals(false))
                         {
-                            ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                            ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                         }
-                        else if (findWhat.Equals("1") && resReadTag.Equals(true))
+                        else if (findWhat.Equals("1") && resRealTag.Equals(true))
                         {
-                            ReplaceNext(groupTag, tagBase, findWhat, repaceWith);
+                            ReplaceNext(groupTag, tagBase, findWhat, replaceWith);
                         }
                     }
                 }
@@ -481,7 +481,7 @@ namespace TDBEditor
                     GroupTag tag = tagBase as GroupTag;
                     if (tag != null)
                     {
-                        ReplaceAll(tag, findWhat, repaceWith, byItem, findArea);
+                        ReplaceAll(tag, findWhat, replaceWith, byItem, findArea);
                     }
                 }
             }
