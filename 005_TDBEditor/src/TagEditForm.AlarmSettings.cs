@@ -26,20 +26,20 @@ namespace TDBEditor
                 // of false, false and empty.
                 this.OnUseComment = false;
                 this.OnCommentGroup = "";
-                this.OnCommnetRow = "";
+                this.OnCommentRow = "";
                 this.OnLabel = "";
                 this.OnAction = "";
 
                 this.AckUseComment = false;
                 this.AckCommentGroup = "";
-                this.AckCommnetRow = "";
+                this.AckCommentRow = "";
                 this.AckLabel = "";
                 this.AckAction = "";
                 this.AckAllEnable = false;
 
                 this.OffUseComment = false;
                 this.OffCommentGroup = "";
-                this.OffCommnetRow = "";
+                this.OffCommentRow = "";
                 this.OffLabel = "";
                 this.OffAction = "";
             }
@@ -53,13 +53,13 @@ namespace TDBEditor
             {
                 this.OnUseComment = dA.onData.useComment;
                 this.OnCommentGroup = dA.onData.group;
-                this.OnCommnetRow = dA.onData.comment;
+                this.OnCommentRow = dA.onData.comment;
                 this.OnLabel = dA.onData.label;
                 this.OnAction = dA.onData.action;
 
                 this.AckUseComment = dA.ackData.useComment;
                 this.AckCommentGroup = dA.ackData.group;
-                this.AckCommnetRow = dA.ackData.comment;
+                this.AckCommentRow = dA.ackData.comment;
                 this.AckLabel = dA.ackData.label;
                 this.AckAction = dA.ackData.action;
                 this.AckAllEnable = dA.ackData.ackAllEnable;
@@ -69,7 +69,7 @@ namespace TDBEditor
 
                 this.OffUseComment = dA.offData.useComment;
                 this.OffCommentGroup = dA.offData.group;
-                this.OffCommnetRow = dA.offData.comment;
+                this.OffCommentRow = dA.offData.comment;
                 this.OffLabel = dA.offData.label;
                 this.OffAction = dA.offData.action;
             }
@@ -83,7 +83,7 @@ namespace TDBEditor
             /// carried through only by the constructor and the converter copies.
             /// </summary>
             public string OnCommentGroup;
-            public string OnCommnetRow;
+            public string OnCommentRow;
 
             [LocalizedCategory("Category_AlarmOn", typeof(TagEditForm))]
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
@@ -98,7 +98,7 @@ namespace TDBEditor
             public bool AckUseComment { get; set; }
 
             public string AckCommentGroup;
-            public string AckCommnetRow;
+            public string AckCommentRow;
 
             [LocalizedCategory("Category_AlarmAck", typeof(TagEditForm))]
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
@@ -129,7 +129,7 @@ namespace TDBEditor
             public bool OffUseComment { get; set; }
 
             public string OffCommentGroup;
-            public string OffCommnetRow;
+            public string OffCommentRow;
 
             [LocalizedCategory("Category_AlarmOff", typeof(TagEditForm))]
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
@@ -152,7 +152,7 @@ namespace TDBEditor
             public bool OnUseComment { get; set; }
 
             public string OnCommentGroup = string.Empty;
-            public string OnCommnetRow = string.Empty;
+            public string OnCommentRow = string.Empty;
 
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
             public string Label { get; set; } = string.Empty;
@@ -181,7 +181,7 @@ namespace TDBEditor
             public bool OnUseComment { get; set; }
 
             public string OnCommentGroup = string.Empty;
-            public string OnCommnetRow = string.Empty;
+            public string OnCommentRow = string.Empty;
 
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
             public string Label { get; set; } = string.Empty;
@@ -204,7 +204,7 @@ namespace TDBEditor
             public bool OnUseComment { get; set; }
 
             public string OnCommentGroup = string.Empty;
-            public string OnCommnetRow = string.Empty;
+            public string OnCommentRow = string.Empty;
 
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
             public string Label { get; set; } = string.Empty;
@@ -228,14 +228,14 @@ namespace TDBEditor
             {
                 this.AckUseComment = false;
                 this.AckCommentGroup = "";
-                this.AckCommnetRow = "";
+                this.AckCommentRow = "";
                 this.AckLabel = "";
                 this.AckAction = "";
                 this.AckAllEnable = false;
 
                 this.OffUseComment = false;
                 this.OffCommentGroup = "";
-                this.OffCommnetRow = "";
+                this.OffCommentRow = "";
                 this.OffLabel = "";
                 this.OffAction = "";
             }
@@ -249,7 +249,7 @@ namespace TDBEditor
             {
                 this.AckUseComment = aA.ackData.useComment;
                 this.AckCommentGroup = aA.ackData.group;
-                this.AckCommnetRow = aA.ackData.comment;
+                this.AckCommentRow = aA.ackData.comment;
                 this.AckLabel = aA.ackData.label;
                 this.AckAction = aA.ackData.action;
                 this.AckAllEnable = aA.ackData.ackAllEnable;
@@ -259,7 +259,7 @@ namespace TDBEditor
 
                 this.OffUseComment = aA.offData.useComment;
                 this.OffCommentGroup = aA.offData.group;
-                this.OffCommnetRow = aA.offData.comment;
+                this.OffCommentRow = aA.offData.comment;
                 this.OffLabel = aA.offData.label;
                 this.OffAction = aA.offData.action;
             }
@@ -312,7 +312,7 @@ namespace TDBEditor
             public bool AckUseComment { get; set; }
 
             public string AckCommentGroup = string.Empty;
-            public string AckCommnetRow = string.Empty;
+            public string AckCommentRow = string.Empty;
 
             [LocalizedCategory("Category_AlarmAck", typeof(TagEditForm))]
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
@@ -343,7 +343,7 @@ namespace TDBEditor
             public bool OffUseComment { get; set; }
 
             public string OffCommentGroup = string.Empty;
-            public string OffCommnetRow = string.Empty;
+            public string OffCommentRow = string.Empty;
 
             [LocalizedCategory("Category_AlarmOff", typeof(TagEditForm))]
             [LocalizedDisplayName("DspName_Label", typeof(TagEditForm))]
@@ -414,7 +414,7 @@ namespace TDBEditor
                             v.Included = aA.AlarmHiHi.Included;
                             v.OnUseComment = aA.AlarmHiHi.OnUseComment;
                             v.OnCommentGroup = aA.AlarmHiHi.OnCommentGroup;
-                            v.OnCommnetRow = aA.AlarmHiHi.OnCommnetRow;
+                            v.OnCommentRow = aA.AlarmHiHi.OnCommentRow;
                             v.Label = aA.AlarmHiHi.Label;
                             v.Action = aA.AlarmHiHi.Action;
                             break;
@@ -422,7 +422,7 @@ namespace TDBEditor
                             v.Included = aA.AlarmHi.Included;
                             v.OnUseComment = aA.AlarmHi.OnUseComment;
                             v.OnCommentGroup = aA.AlarmHi.OnCommentGroup;
-                            v.OnCommnetRow = aA.AlarmHi.OnCommnetRow;
+                            v.OnCommentRow = aA.AlarmHi.OnCommentRow;
                             v.Label = aA.AlarmHi.Label;
                             v.Action = aA.AlarmHi.Action;
                             break;
@@ -430,7 +430,7 @@ namespace TDBEditor
                             v.Included = aA.AlarmLo.Included;
                             v.OnUseComment = aA.AlarmLo.OnUseComment;
                             v.OnCommentGroup = aA.AlarmLo.OnCommentGroup;
-                            v.OnCommnetRow = aA.AlarmLo.OnCommnetRow;
+                            v.OnCommentRow = aA.AlarmLo.OnCommentRow;
                             v.Label = aA.AlarmLo.Label;
                             v.Action = aA.AlarmLo.Action;
                             break;
@@ -438,7 +438,7 @@ namespace TDBEditor
                             v.Included = aA.AlarmLoLo.Included;
                             v.OnUseComment = aA.AlarmLoLo.OnUseComment;
                             v.OnCommentGroup = aA.AlarmLoLo.OnCommentGroup;
-                            v.OnCommnetRow = aA.AlarmLoLo.OnCommnetRow;
+                            v.OnCommentRow = aA.AlarmLoLo.OnCommentRow;
                             v.Label = aA.AlarmLoLo.Label;
                             v.Action = aA.AlarmLoLo.Action;
                             break;
@@ -461,7 +461,7 @@ namespace TDBEditor
                     {
                         d.OnUseComment = aA.AlarmMajorDeviation.OnUseComment;
                         d.OnCommentGroup = aA.AlarmMajorDeviation.OnCommentGroup;
-                        d.OnCommnetRow = aA.AlarmMajorDeviation.OnCommnetRow;
+                        d.OnCommentRow = aA.AlarmMajorDeviation.OnCommentRow;
                         d.Label = aA.AlarmMajorDeviation.Label;
                         d.Action = aA.AlarmMajorDeviation.Action;
                     }
@@ -469,7 +469,7 @@ namespace TDBEditor
                     {
                         d.OnUseComment = aA.AlarmMinorDeviation.OnUseComment;
                         d.OnCommentGroup = aA.AlarmMinorDeviation.OnCommentGroup;
-                        d.OnCommnetRow = aA.AlarmMinorDeviation.OnCommnetRow;
+                        d.OnCommentRow = aA.AlarmMinorDeviation.OnCommentRow;
                         d.Label = aA.AlarmMinorDeviation.Label;
                         d.Action = aA.AlarmMinorDeviation.Action;
                     }
@@ -488,7 +488,7 @@ namespace TDBEditor
                     // it is the single property of that type.
                     r.OnUseComment = aA.AlarmRoC.OnUseComment;
                     r.OnCommentGroup = aA.AlarmRoC.OnCommentGroup;
-                    r.OnCommnetRow = aA.AlarmRoC.OnCommnetRow;
+                    r.OnCommentRow = aA.AlarmRoC.OnCommentRow;
                     r.Label = aA.AlarmRoC.Label;
                     r.Action = aA.AlarmRoC.Action;
 

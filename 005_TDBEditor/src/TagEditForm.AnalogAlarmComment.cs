@@ -13,14 +13,14 @@ namespace TDBEditor
         private void SetAnalogAlarmComment(DevExpress.XtraEditors.ButtonEdit btnComment, AlarmStatus status)
         {
             // The grid must hold an AnalogAlarmSettings here. Any other type throws on this cast.
-            AnalogAlarmSettings _TagInfo = (AnalogAlarmSettings)prgAnalogAlarm.SelectedObject;
-            string _strGroupIndex = string.Empty;
-            string _strRowIndex = string.Empty;
-            string _strPriview = string.Empty;
+            AnalogAlarmSettings editAlarm = (AnalogAlarmSettings)prgAnalogAlarm.SelectedObject;
+            string strGroupIndex = string.Empty;
+            string strRowIndex = string.Empty;
+            string strLabel = string.Empty;
             // The index picks the alarm set: 0 maps the first two buttons to HiHi and Hi, 1 to
             // major and minor deviation, and 2 maps only the first button to RoC. With no
             // selection it is -1, so nothing matches.
-            int iAlaramType = cboAnalogAlarmType.SelectedIndex;
+            int iAlarmType = cboAnalogAlarmType.SelectedIndex;
             // Matching relies on each repository item's Name equalling its field name. A button
             // whose Name matches none of the four leaves both strings empty.
             string strBtnName = btnComment.Properties.Name;
@@ -30,55 +30,55 @@ namespace TDBEditor
             switch (status)
             {
                 case AlarmStatus.OffAlarm:
-                    _strGroupIndex = _TagInfo.OffCommentGroup;
-                    _strRowIndex = _TagInfo.OffCommnetRow;
+                    strGroupIndex = editAlarm.OffCommentGroup;
+                    strRowIndex = editAlarm.OffCommentRow;
                     break;
                 case AlarmStatus.OnAlarm:
                     if (strBtnName.Equals(nameof(repoBtnOnComment)))
                     {
-                        if (iAlaramType.Equals(0))
+                        if (iAlarmType.Equals(0))
                         {
-                            _strGroupIndex = _TagInfo.AlarmHiHi.OnCommentGroup;
-                            _strRowIndex = _TagInfo.AlarmHiHi.OnCommnetRow;
+                            strGroupIndex = editAlarm.AlarmHiHi.OnCommentGroup;
+                            strRowIndex = editAlarm.AlarmHiHi.OnCommentRow;
                         }
-                        else if (iAlaramType.Equals(1))
+                        else if (iAlarmType.Equals(1))
                         {
-                            _strGroupIndex = _TagInfo.AlarmMajorDeviation.OnCommentGroup;
-                            _strRowIndex = _TagInfo.AlarmMajorDeviation.OnCommnetRow;
+                            strGroupIndex = editAlarm.AlarmMajorDeviation.OnCommentGroup;
+                            strRowIndex = editAlarm.AlarmMajorDeviation.OnCommentRow;
                         }
-                        else if (iAlaramType.Equals(2))
+                        else if (iAlarmType.Equals(2))
                         {
-                            _strGroupIndex = _TagInfo.AlarmRoC.OnCommentGroup;
-                            _strRowIndex = _TagInfo.AlarmRoC.OnCommnetRow;
+                            strGroupIndex = editAlarm.AlarmRoC.OnCommentGroup;
+                            strRowIndex = editAlarm.AlarmRoC.OnCommentRow;
                         }
                     }
                     else if (strBtnName.Equals(nameof(repoBtnOnComment1)))
                     {
-                        if (iAlaramType.Equals(0))
+                        if (iAlarmType.Equals(0))
                         {
-                            _strGroupIndex = _TagInfo.AlarmHi.OnCommentGroup;
-                            _strRowIndex = _TagInfo.AlarmHi.OnCommnetRow;
+                            strGroupIndex = editAlarm.AlarmHi.OnCommentGroup;
+                            strRowIndex = editAlarm.AlarmHi.OnCommentRow;
                         }
-                        else if (iAlaramType.Equals(1))
+                        else if (iAlarmType.Equals(1))
                         {
-                            _strGroupIndex = _TagInfo.AlarmMinorDeviation.OnCommentGroup;
-                            _strRowIndex = _TagInfo.AlarmMinorDeviation.OnCommnetRow;
+                            strGroupIndex = editAlarm.AlarmMinorDeviation.OnCommentGroup;
+                            strRowIndex = editAlarm.AlarmMinorDeviation.OnCommentRow;
                         }
                     }
                     else if (strBtnName.Equals(nameof(repoBtnOnComment2)))
                     {
-                        _strGroupIndex = _TagInfo.AlarmLo.OnCommentGroup;
-                        _strRowIndex = _TagInfo.AlarmLo.OnCommnetRow;
+                        strGroupIndex = editAlarm.AlarmLo.OnCommentGroup;
+                        strRowIndex = editAlarm.AlarmLo.OnCommentRow;
                     }
                     else if (strBtnName.Equals(nameof(repoBtnOnComment3)))
                     {
-                        _strGroupIndex = _TagInfo.AlarmLoLo.OnCommentGroup;
-                        _strRowIndex = _TagInfo.AlarmLoLo.OnCommnetRow;
+                        strGroupIndex = editAlarm.AlarmLoLo.OnCommentGroup;
+                        strRowIndex = editAlarm.AlarmLoLo.OnCommentRow;
                     }
                     break;
                 case AlarmStatus.AckAlarm:
-                    _strGroupIndex = _TagInfo.AckCommentGroup;
-                    _strRowIndex = _TagInfo.AckCommnetRow;
+                    strGroupIndex = editAlarm.AckCommentGroup;
+                    strRowIndex = editAlarm.AckCommentRow;
                     break;
                 // Other statuses open the dialog empty and store nothing.
                 default:
@@ -87,7 +87,7 @@ namespace TDBEditor
 
             // The dialog is seeded with the slot's current group and row, or empty strings when no
             // slot matched.
-            using (CommentForm dlgSet = new CommentForm(_strGroupIndex, _strRowIndex) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
+            using (CommentForm dlgSet = new CommentForm(strGroupIndex, strRowIndex) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
             {
                 // Any result other than OK leaves the settings and the caption untouched.
                 if (dlgSet.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -97,82 +97,82 @@ namespace TDBEditor
                     // here, before the using block disposes it.
                     if (status.Equals(AlarmStatus.OffAlarm))
                     {
-                        _TagInfo.OffCommentGroup = dlgSet._strGroupIndex;
-                        _TagInfo.OffCommnetRow = dlgSet._strRowIndex;
-                        _TagInfo.OffLabel = dlgSet._strPreview;
-                        _strPriview = _TagInfo.OffLabel;
+                        editAlarm.OffCommentGroup = dlgSet._strGroupIndex;
+                        editAlarm.OffCommentRow = dlgSet._strRowIndex;
+                        editAlarm.OffLabel = dlgSet._strPreview;
+                        strLabel = editAlarm.OffLabel;
                     }
                     else if (status.Equals(AlarmStatus.OnAlarm))
                     {
                         if (strBtnName.Equals(nameof(repoBtnOnComment)))
                         {
-                            if (iAlaramType.Equals(0))
+                            if (iAlarmType.Equals(0))
                             {
-                                _TagInfo.AlarmHiHi.OnCommentGroup = dlgSet._strGroupIndex;
-                                _TagInfo.AlarmHiHi.OnCommnetRow = dlgSet._strRowIndex;
-                                _TagInfo.AlarmHiHi.Label = dlgSet._strPreview;
-                                _strPriview = _TagInfo.AlarmHiHi.Label;
+                                editAlarm.AlarmHiHi.OnCommentGroup = dlgSet._strGroupIndex;
+                                editAlarm.AlarmHiHi.OnCommentRow = dlgSet._strRowIndex;
+                                editAlarm.AlarmHiHi.Label = dlgSet._strPreview;
+                                strLabel = editAlarm.AlarmHiHi.Label;
                             }
-                            else if (iAlaramType.Equals(1))
+                            else if (iAlarmType.Equals(1))
                             {
-                                _TagInfo.AlarmMajorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
-                                _TagInfo.AlarmMajorDeviation.OnCommnetRow = dlgSet._strRowIndex;
-                                _TagInfo.AlarmMajorDeviation.Label = dlgSet._strPreview;
-                                _strPriview = _TagInfo.AlarmMajorDeviation.Label;
+                                editAlarm.AlarmMajorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
+                                editAlarm.AlarmMajorDeviation.OnCommentRow = dlgSet._strRowIndex;
+                                editAlarm.AlarmMajorDeviation.Label = dlgSet._strPreview;
+                                strLabel = editAlarm.AlarmMajorDeviation.Label;
                             }
-                            else if (iAlaramType.Equals(2))
+                            else if (iAlarmType.Equals(2))
                             {
-                                _TagInfo.AlarmRoC.OnCommentGroup = dlgSet._strGroupIndex;
-                                _TagInfo.AlarmRoC.OnCommnetRow = dlgSet._strRowIndex;
-                                _TagInfo.AlarmRoC.Label = dlgSet._strPreview;
-                                _strPriview = _TagInfo.AlarmRoC.Label;
+                                editAlarm.AlarmRoC.OnCommentGroup = dlgSet._strGroupIndex;
+                                editAlarm.AlarmRoC.OnCommentRow = dlgSet._strRowIndex;
+                                editAlarm.AlarmRoC.Label = dlgSet._strPreview;
+                                strLabel = editAlarm.AlarmRoC.Label;
                             }
                         }
                         else if (strBtnName.Equals(nameof(repoBtnOnComment1)))
                         {
-                            if (iAlaramType.Equals(0))
+                            if (iAlarmType.Equals(0))
                             {
-                                _TagInfo.AlarmHi.OnCommentGroup = dlgSet._strGroupIndex;
-                                _TagInfo.AlarmHi.OnCommnetRow = dlgSet._strRowIndex;
-                                _TagInfo.AlarmHi.Label = dlgSet._strPreview;
-                                _strPriview = _TagInfo.AlarmHi.Label;
+                                editAlarm.AlarmHi.OnCommentGroup = dlgSet._strGroupIndex;
+                                editAlarm.AlarmHi.OnCommentRow = dlgSet._strRowIndex;
+                                editAlarm.AlarmHi.Label = dlgSet._strPreview;
+                                strLabel = editAlarm.AlarmHi.Label;
                             }
-                            else if (iAlaramType.Equals(1))
+                            else if (iAlarmType.Equals(1))
                             {
-                                _TagInfo.AlarmMinorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
-                                _TagInfo.AlarmMinorDeviation.OnCommnetRow = dlgSet._strRowIndex;
-                                _TagInfo.AlarmMinorDeviation.Label = dlgSet._strPreview;
-                                _strPriview = _TagInfo.AlarmMinorDeviation.Label;
+                                editAlarm.AlarmMinorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
+                                editAlarm.AlarmMinorDeviation.OnCommentRow = dlgSet._strRowIndex;
+                                editAlarm.AlarmMinorDeviation.Label = dlgSet._strPreview;
+                                strLabel = editAlarm.AlarmMinorDeviation.Label;
                             }
                         }
                         else if (strBtnName.Equals(nameof(repoBtnOnComment2)))
                         {
-                            _TagInfo.AlarmLo.OnCommentGroup = dlgSet._strGroupIndex;
-                            _TagInfo.AlarmLo.OnCommnetRow = dlgSet._strRowIndex;
-                            _TagInfo.AlarmLo.Label = dlgSet._strPreview;
-                            _strPriview = _TagInfo.AlarmLo.Label;
+                            editAlarm.AlarmLo.OnCommentGroup = dlgSet._strGroupIndex;
+                            editAlarm.AlarmLo.OnCommentRow = dlgSet._strRowIndex;
+                            editAlarm.AlarmLo.Label = dlgSet._strPreview;
+                            strLabel = editAlarm.AlarmLo.Label;
                         }
                         else if (strBtnName.Equals(nameof(repoBtnOnComment3)))
                         {
-                            _TagInfo.AlarmLoLo.OnCommentGroup = dlgSet._strGroupIndex;
-                            _TagInfo.AlarmLoLo.OnCommnetRow = dlgSet._strRowIndex;
-                            _TagInfo.AlarmLoLo.Label = dlgSet._strPreview;
-                            _strPriview = _TagInfo.AlarmLoLo.Label;
+                            editAlarm.AlarmLoLo.OnCommentGroup = dlgSet._strGroupIndex;
+                            editAlarm.AlarmLoLo.OnCommentRow = dlgSet._strRowIndex;
+                            editAlarm.AlarmLoLo.Label = dlgSet._strPreview;
+                            strLabel = editAlarm.AlarmLoLo.Label;
                         }
                     }
                     else if (status.Equals(AlarmStatus.AckAlarm))
                     {
-                        _TagInfo.AckCommentGroup = dlgSet._strGroupIndex;
-                        _TagInfo.AckCommnetRow = dlgSet._strRowIndex;
-                        _TagInfo.AckLabel = dlgSet._strPreview;
-                        _strPriview = _TagInfo.AckLabel;
+                        editAlarm.AckCommentGroup = dlgSet._strGroupIndex;
+                        editAlarm.AckCommentRow = dlgSet._strRowIndex;
+                        editAlarm.AckLabel = dlgSet._strPreview;
+                        strLabel = editAlarm.AckLabel;
                     }
 
                     //refresh PropertyGridControl
-                    prgAnalogAlarm.SelectedObject = _TagInfo;
+                    prgAnalogAlarm.SelectedObject = editAlarm;
                     // If OK was pressed but no slot matched, the caption is set to an empty
                     // string.
-                    btnComment.Text = _strPriview;
+                    btnComment.Text = strLabel;
                 }
             }
         }

@@ -584,15 +584,15 @@ namespace TDBEditor
             {
                 case AlarmStatus.OffAlarm:
                     strGroupIndex = editAlarm.OffCommentGroup;
-                    strRowIndex = editAlarm.OffCommnetRow;
+                    strRowIndex = editAlarm.OffCommentRow;
                     break;
                 case AlarmStatus.OnAlarm:
                     strGroupIndex = editAlarm.OnCommentGroup;
-                    strRowIndex = editAlarm.OnCommnetRow;
+                    strRowIndex = editAlarm.OnCommentRow;
                     break;
                 case AlarmStatus.AckAlarm:
                     strGroupIndex = editAlarm.AckCommentGroup;
-                    strRowIndex = editAlarm.AckCommnetRow;
+                    strRowIndex = editAlarm.AckCommentRow;
                     break;
             }
 
@@ -609,21 +609,21 @@ namespace TDBEditor
                     if (status.Equals(AlarmStatus.OffAlarm))
                     {
                         editAlarm.OffCommentGroup = dialogForm._strGroupIndex;
-                        editAlarm.OffCommnetRow = dialogForm._strRowIndex;
+                        editAlarm.OffCommentRow = dialogForm._strRowIndex;
                         editAlarm.OffLabel = dialogForm._strPreview;
                         strLabel = editAlarm.OffLabel;
                     }
                     else if (status.Equals(AlarmStatus.OnAlarm))
                     {
                         editAlarm.OnCommentGroup = dialogForm._strGroupIndex;
-                        editAlarm.OnCommnetRow = dialogForm._strRowIndex;
+                        editAlarm.OnCommentRow = dialogForm._strRowIndex;
                         editAlarm.OnLabel = dialogForm._strPreview;
                         strLabel = editAlarm.OnLabel;
                     }
                     else if (status.Equals(AlarmStatus.AckAlarm))
                     {
                         editAlarm.AckCommentGroup = dialogForm._strGroupIndex;
-                        editAlarm.AckCommnetRow = dialogForm._strRowIndex;
+                        editAlarm.AckCommentRow = dialogForm._strRowIndex;
                         editAlarm.AckLabel = dialogForm._strPreview;
                         strLabel = editAlarm.AckLabel;
                     }

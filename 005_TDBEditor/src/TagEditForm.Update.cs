@@ -533,13 +533,13 @@ namespace TDBEditor
                 {
                     _digitalTag.digitalAlarm.offData.useComment = alarmSettings.OffUseComment;
                     _digitalTag.digitalAlarm.offData.group = alarmSettings.OffCommentGroup;
-                    _digitalTag.digitalAlarm.offData.comment = alarmSettings.OffCommnetRow;
+                    _digitalTag.digitalAlarm.offData.comment = alarmSettings.OffCommentRow;
                     _digitalTag.digitalAlarm.offData.label = alarmSettings.OffLabel;
                     _digitalTag.digitalAlarm.offData.action = alarmSettings.OffAction;
                 }
                 _digitalTag.digitalAlarm.ackData.useComment = alarmSettings.AckUseComment;
                 _digitalTag.digitalAlarm.ackData.group = alarmSettings.AckCommentGroup;
-                _digitalTag.digitalAlarm.ackData.comment = alarmSettings.AckCommnetRow;
+                _digitalTag.digitalAlarm.ackData.comment = alarmSettings.AckCommentRow;
                 _digitalTag.digitalAlarm.ackData.label = alarmSettings.AckLabel;
                 _digitalTag.digitalAlarm.ackData.action = alarmSettings.AckAction;
                 _digitalTag.digitalAlarm.ackData.ackAllEnable = alarmSettings.AckAllEnable;
@@ -548,7 +548,7 @@ namespace TDBEditor
                 _digitalTag.digitalAlarm.ackData.authGroup = alarmSettings.AuthGroup;
                 _digitalTag.digitalAlarm.onData.useComment = alarmSettings.OnUseComment;
                 _digitalTag.digitalAlarm.onData.group = alarmSettings.OnCommentGroup;
-                _digitalTag.digitalAlarm.onData.comment = alarmSettings.OnCommnetRow;
+                _digitalTag.digitalAlarm.onData.comment = alarmSettings.OnCommentRow;
                 _digitalTag.digitalAlarm.onData.label = alarmSettings.OnLabel;
                 _digitalTag.digitalAlarm.onData.action = alarmSettings.OnAction;
             }
@@ -658,12 +658,12 @@ namespace TDBEditor
 
                 _analogTag.analogAlarm.offData.useComment = alarmSettings.OffUseComment;
                 _analogTag.analogAlarm.offData.group = alarmSettings.OffCommentGroup;
-                _analogTag.analogAlarm.offData.comment = alarmSettings.OffCommnetRow;
+                _analogTag.analogAlarm.offData.comment = alarmSettings.OffCommentRow;
                 _analogTag.analogAlarm.offData.label = alarmSettings.OffLabel;
                 _analogTag.analogAlarm.offData.action = alarmSettings.OffAction;
                 _analogTag.analogAlarm.ackData.useComment = alarmSettings.AckUseComment;
                 _analogTag.analogAlarm.ackData.group = alarmSettings.AckCommentGroup;
-                _analogTag.analogAlarm.ackData.comment = alarmSettings.AckCommnetRow;
+                _analogTag.analogAlarm.ackData.comment = alarmSettings.AckCommentRow;
                 _analogTag.analogAlarm.ackData.label = alarmSettings.AckLabel;
                 _analogTag.analogAlarm.ackData.action = alarmSettings.AckAction;
                 _analogTag.analogAlarm.ackData.ackAllEnable = alarmSettings.AckAllEnable;
@@ -689,7 +689,7 @@ namespace TDBEditor
                                 value = value,
                                 useComment = val.OnUseComment,
                                 group = val.OnCommentGroup,
-                                comment = val.OnCommnetRow,
+                                comment = val.OnCommentRow,
                                 label = val.Label,
                                 action = val.Action,
                                 included = val.Included
@@ -723,7 +723,7 @@ namespace TDBEditor
                                 value = value,
                                 useComment = deviations[i].OnUseComment,
                                 group = deviations[i].OnCommentGroup,
-                                comment = deviations[i].OnCommnetRow,
+                                comment = deviations[i].OnCommentRow,
                                 label = deviations[i].Label,
                                 action = deviations[i].Action
                             }
@@ -744,7 +744,7 @@ namespace TDBEditor
                             value = roc,
                             useComment = alarmSettings.AlarmRoC.OnUseComment,
                             group = alarmSettings.AlarmRoC.OnCommentGroup,
-                            comment = alarmSettings.AlarmRoC.OnCommnetRow,
+                            comment = alarmSettings.AlarmRoC.OnCommentRow,
                             label = alarmSettings.AlarmRoC.Label,
                             action = alarmSettings.AlarmRoC.Action
                         }

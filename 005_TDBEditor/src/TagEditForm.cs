@@ -482,7 +482,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmHiHi.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmHiHi.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmHiHi.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmHiHi.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmHiHi.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmHiHi.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmHiHi.Action = onAlarm.action;
                             }
@@ -492,7 +492,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmHi.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmHi.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmHi.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmHi.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmHi.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmHi.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmHi.Action = onAlarm.action;
                             }
@@ -502,7 +502,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmLo.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmLo.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmLo.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmLo.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmLo.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmLo.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmLo.Action = onAlarm.action;
                             }
@@ -512,7 +512,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmLoLo.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmLoLo.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmLoLo.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmLoLo.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmLoLo.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmLoLo.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmLoLo.Action = onAlarm.action;
                             }
@@ -526,7 +526,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmMajorDeviation.Value = (double?)onAlarm.value;
                                 analogAlarmSettings.AlarmMajorDeviation.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmMajorDeviation.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmMajorDeviation.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmMajorDeviation.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmMajorDeviation.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmMajorDeviation.Action = onAlarm.action;
                             }
@@ -536,7 +536,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmMinorDeviation.Value = (double?)onAlarm.value;
                                 analogAlarmSettings.AlarmMinorDeviation.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmMinorDeviation.OnCommentGroup = onAlarm.group;
-                                analogAlarmSettings.AlarmMinorDeviation.OnCommnetRow = onAlarm.comment;
+                                analogAlarmSettings.AlarmMinorDeviation.OnCommentRow = onAlarm.comment;
                                 analogAlarmSettings.AlarmMinorDeviation.Label = onAlarm.label;
                                 analogAlarmSettings.AlarmMinorDeviation.Action = onAlarm.action;
                             }
@@ -547,7 +547,7 @@ namespace TDBEditor
                             analogAlarmSettings.AlarmRoC.Value = (double?)onAlarm.value;
                             analogAlarmSettings.AlarmRoC.OnUseComment = onAlarm.useComment;
                             analogAlarmSettings.AlarmRoC.OnCommentGroup = onAlarm.group;
-                            analogAlarmSettings.AlarmRoC.OnCommnetRow = onAlarm.comment;
+                            analogAlarmSettings.AlarmRoC.OnCommentRow = onAlarm.comment;
                             analogAlarmSettings.AlarmRoC.Label = onAlarm.label;
                             analogAlarmSettings.AlarmRoC.Action = onAlarm.action;
                             break;
