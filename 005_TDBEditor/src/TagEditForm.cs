@@ -208,23 +208,20 @@ namespace TDBEditor
                 // String tags offer no alarm or logging.
                 this.chkDataLogging.Visible = (this.cboLogModel.Visible = false);
             }
-            int num = Database.DataTypeStr.GetLength(0);
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < Database.DataTypeStr.Length; i++)
             {
-                string item = Database.DataTypeStr.GetValue(i).ToString();
-                this.cboDataType.Properties.Items.Add(item);
+                this.cboDataType.Properties.Items.Add(Database.DataTypeStr[i]);
             }
             if (Device.strDevicelist != null)
             {
-                int count = Device.strDevicelist.Count;
                 // The leading empty entry lets the user leave a tag without a device.
                 this.cboDevice.Properties.Items.Add("");
-                for (int i = 0; i < count; i++)
+                for (int i = 0; i < Device.strDevicelist.Count; i++)
                 {
                     foreach (Device.station station in Device.strDevicelist[i].stations)
                     {
                         // Each entry is "device.station", one per station of every device.
-                        string item = string.Format("{0}.{1}", Device.strDevicelist[i].name.ToString(), station.name);
+                        string item = string.Format("{0}.{1}", Device.strDevicelist[i].name, station.name);
                         this.cboDevice.Properties.Items.Add(item);
                     }
                 }
@@ -235,15 +232,13 @@ namespace TDBEditor
             this.cboUnit.Properties.Items.Add("Ø");
             this.cboUnit.Properties.Items.Add("Ω");
             this.cboUnit.Properties.Items.Add("Å");
-            string text = string.Empty;
-            char[] array = "㎀".ToCharArray();
+            char unit = '㎀';
             // Adds 94 consecutive characters as unit choices. It starts at the character in the
             // literal and increments its code point each pass.
             for (int i = 0; i < 94; i++)
             {
-                text = new string(array);
-                this.cboUnit.Properties.Items.Add(text);
-                array[0] = (char)(array[0] + '\u0001');
+                this.cboUnit.Properties.Items.Add(unit.ToString());
+                unit++;
             }
             // The handler is attached after all lists are filled, so building the form raises no
             // logging change.
@@ -370,11 +365,11 @@ namespace TDBEditor
                 TagEditForm.DigitalAlarmSettings digitalAlarmSettings = new TagEditForm.DigitalAlarmSettings(digitalAlarm);
                 this.prgDigitalAlarm.SelectedObject = digitalAlarmSettings;
                 this.prgDigitalAlarm.RetrieveFields();
-                string userLabel = Program.resManager.GetString("Category_AlarmOff");
+                string alarmOffCaption = Program.resManager.GetString("Category_AlarmOff");
                 // Alarm type 4 hides the whole alarm-off category. The row is found by its
                 // localized caption, so this caption must match the category name the settings
                 // object uses.
-                this.prgDigitalAlarm.GetRowByCaption(userLabel).Visible = !digitalAlarm.AlarmType.Equals(4);
+                this.prgDigitalAlarm.GetRowByCaption(alarmOffCaption).Visible = !digitalAlarm.AlarmType.Equals(4);
                 this.prgDigitalAlarm.GetRowByFieldName("OnUseComment").Properties.RowEdit = this.repoChkOnComment;
                 this.prgDigitalAlarm.GetRowByFieldName("AckUseComment").Properties.RowEdit = this.repoChkAckComment;
                 this.prgDigitalAlarm.GetRowByFieldName("OffUseComment").Properties.RowEdit = this.repoChkOffComment;
@@ -384,8 +379,7 @@ namespace TDBEditor
             }
             // Data logging counts as on whenever a log model name is present. A null or empty name
             // means off.
-            bool flag = string.IsNullOrEmpty(this._digitalTag.logModel);
-            this.chkDataLogging.EditValue = (flag ? false : true);
+            this.chkDataLogging.EditValue = !string.IsNullOrEmpty(this._digitalTag.logModel);
             this.cboLogModel.Text = this._digitalTag.logModel;
             this.chkIsDigitalReportData.EditValue = this._digitalTag.isReportData;
         }
@@ -478,7 +472,7 @@ namespace TDBEditor
                         case 0:
                             if (onAlarm.index == 0)
                             {
-                                analogAlarmSettings.AlarmHiHi.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmHiHi.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmHiHi.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmHiHi.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmHiHi.OnCommentGroup = onAlarm.group;
@@ -488,7 +482,7 @@ namespace TDBEditor
                             }
                             else if (onAlarm.index == 1)
                             {
-                                analogAlarmSettings.AlarmHi.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmHi.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmHi.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmHi.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmHi.OnCommentGroup = onAlarm.group;
@@ -498,7 +492,7 @@ namespace TDBEditor
                             }
                             else if (onAlarm.index == 2)
                             {
-                                analogAlarmSettings.AlarmLo.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmLo.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmLo.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmLo.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmLo.OnCommentGroup = onAlarm.group;
@@ -508,7 +502,7 @@ namespace TDBEditor
                             }
                             else if (onAlarm.index == 3)
                             {
-                                analogAlarmSettings.AlarmLoLo.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmLoLo.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmLoLo.Included = onAlarm.included;
                                 analogAlarmSettings.AlarmLoLo.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmLoLo.OnCommentGroup = onAlarm.group;
@@ -522,8 +516,8 @@ namespace TDBEditor
                             {
                                 // The deviation reference comes from the alarm itself, not from
                                 // the entry, so both deviation branches write the same value.
-                                analogAlarmSettings.AlarmDeviationRefValue = (double?)analogAlarm.target;
-                                analogAlarmSettings.AlarmMajorDeviation.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmDeviationRefValue = analogAlarm.target;
+                                analogAlarmSettings.AlarmMajorDeviation.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmMajorDeviation.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmMajorDeviation.OnCommentGroup = onAlarm.group;
                                 analogAlarmSettings.AlarmMajorDeviation.OnCommentRow = onAlarm.comment;
@@ -532,8 +526,8 @@ namespace TDBEditor
                             }
                             else if (onAlarm.index == 1)
                             {
-                                analogAlarmSettings.AlarmDeviationRefValue = (double?)analogAlarm.target;
-                                analogAlarmSettings.AlarmMinorDeviation.Value = (double?)onAlarm.value;
+                                analogAlarmSettings.AlarmDeviationRefValue = analogAlarm.target;
+                                analogAlarmSettings.AlarmMinorDeviation.Value = onAlarm.value;
                                 analogAlarmSettings.AlarmMinorDeviation.OnUseComment = onAlarm.useComment;
                                 analogAlarmSettings.AlarmMinorDeviation.OnCommentGroup = onAlarm.group;
                                 analogAlarmSettings.AlarmMinorDeviation.OnCommentRow = onAlarm.comment;
@@ -544,7 +538,7 @@ namespace TDBEditor
                         // For rate-of-change alarms the index is not checked. With several
                         // entries, the last one wins.
                         case 2:
-                            analogAlarmSettings.AlarmRoC.Value = (double?)onAlarm.value;
+                            analogAlarmSettings.AlarmRoC.Value = onAlarm.value;
                             analogAlarmSettings.AlarmRoC.OnUseComment = onAlarm.useComment;
                             analogAlarmSettings.AlarmRoC.OnCommentGroup = onAlarm.group;
                             analogAlarmSettings.AlarmRoC.OnCommentRow = onAlarm.comment;
@@ -589,8 +583,7 @@ namespace TDBEditor
                 this.SetCheckUseComment(analogAlarmSettings.AckUseComment, TagEditForm.AlarmStatus.AckAlarm, "AckLabel", true);
                 this.SetCheckUseComment(analogAlarmSettings.OffUseComment, TagEditForm.AlarmStatus.OffAlarm, "OffLabel", true);
             }
-            bool flag = string.IsNullOrEmpty(this._analogTag.logModel);
-            this.chkDataLogging.EditValue = (flag ? false : true);
+            this.chkDataLogging.EditValue = !string.IsNullOrEmpty(this._analogTag.logModel);
             this.cboLogModel.Text = this._analogTag.logModel;
             this.chkIsAnalogReportData.Checked = this._analogTag.isReportData;
         }
