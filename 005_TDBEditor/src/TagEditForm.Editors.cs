@@ -395,7 +395,7 @@ namespace TDBEditor
             // The repository item's Name identifies the slot, so renaming a repository item
             // changes which label row is targeted.
             string strEditTag = chk.Properties.Name;
-            bool isUseComment = Convert.ToBoolean(chk.Checked);
+            bool isUseComment = chk.Checked;
 
             // The same repository items are used in both grids, so the parent grid decides which
             // alarm is being edited.
@@ -450,7 +450,7 @@ namespace TDBEditor
         private void repoChkAckComment_EditValueChanged(object sender, EventArgs e)
         {
             DevExpress.XtraEditors.CheckEdit chk = sender as DevExpress.XtraEditors.CheckEdit;
-            bool isUseComment = Convert.ToBoolean(chk.Checked);
+            bool isUseComment = chk.Checked;
             // Ack and Off rows use the same field names in both grids, so only the grid choice
             // differs.
             bool isAnalogAlarm = (chk.Parent.Equals(prgAnalogAlarm)) ? true : false;
@@ -461,7 +461,7 @@ namespace TDBEditor
         private void repoChkOffComment_EditValueChanged(object sender, EventArgs e)
         {
             DevExpress.XtraEditors.CheckEdit chk = sender as DevExpress.XtraEditors.CheckEdit;
-            bool isUseComment = Convert.ToBoolean(chk.Checked);
+            bool isUseComment = chk.Checked;
             bool isAnalogAlarm = (chk.Parent.Equals(prgAnalogAlarm)) ? true : false;
 
             SetCheckUseComment(isUseComment, AlarmStatus.OffAlarm, "OffLabel", isAnalogAlarm);
@@ -596,11 +596,8 @@ namespace TDBEditor
                     break;
             }
 
-            // The form is wrapped in the using block straight after it is created, so it is
-            // disposed when the dialog closes.
-            CommentForm form = new CommentForm(strGroupIndex, strRowIndex);
-            form.StartPosition = FormStartPosition.CenterScreen;
-            using (CommentForm dialogForm = form)
+            // The form is created in the using block, so it is disposed when the dialog closes.
+            using (CommentForm dialogForm = new CommentForm(strGroupIndex, strRowIndex) { StartPosition = FormStartPosition.CenterScreen })
             {
                 if(dialogForm.ShowDialog() == DialogResult.OK)
                 {

@@ -76,7 +76,7 @@ namespace TDBEditor
         /// </summary>
         private void SetCheckAssignAlarm(CheckEdit checkEdit)
         {
-            bool is_check = Convert.ToBoolean(checkEdit.Checked);
+            bool is_check = checkEdit.Checked;
             if (_TagType.Equals("digital"))
             {
                 xtraTabDigitalAlarmPage.PageVisible = is_check;
@@ -383,7 +383,7 @@ namespace TDBEditor
 
         private void SetCheckExecuteScript(CheckEdit checkEdit)
         {
-            bool is_check = Convert.ToBoolean(checkEdit.Checked);
+            bool is_check = checkEdit.Checked;
 
             xtraTabTagScriptPage.PageVisible = is_check;
 

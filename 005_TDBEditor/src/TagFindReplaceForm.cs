@@ -230,8 +230,7 @@ namespace TDBEditor
                 // The find text is matched ignoring case, as the search does, and the replace text
                 // is upper-cased. For example, find "abc" with replace "x" turns "ABC_1" and
                 // "abc_1" into "X_1". The other fields below keep the replace text as typed.
-                string strTemp = Regex.Replace(replaceTag.tagName, findWhat, replaceWith.ToUpper(), RegexOptions.IgnoreCase);
-                strReplace = strTemp;
+                strReplace = Regex.Replace(replaceTag.tagName, findWhat, replaceWith.ToUpper(), RegexOptions.IgnoreCase);
                 // If the name check fails in mode 0, the method returns before description, device
                 // or address are touched, and nothing is counted.
                 if (checkReplaceTagName(groupTag, replaceTag.tagName, strReplace))
@@ -240,9 +239,8 @@ namespace TDBEditor
                     if (replaceTag is GroupTag)
                     {
 
-                        int n;
                         //record new tag name
-                        n = TagDbEditor._group.FindIndex(s => s.uuid == replaceTag.uuid);
+                        int n = TagDbEditor._group.FindIndex(s => s.uuid == replaceTag.uuid);
                         // A renamed group must also be renamed in TagDbEditor._group, or that list
                         // keeps the old name.
                         TagDbEditor._group[n].tagName = groupTag.tags[ix].tagName;
