@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using System;
+using static Global.ScriptConstraint;
 
 namespace TDBEditor
 {
@@ -36,17 +37,17 @@ namespace TDBEditor
                 case AlarmStatus.OnAlarm:
                     if (strBtnName.Equals(nameof(repoBtnOnComment)))
                     {
-                        if (iAlarmType.Equals(0))
+                        if (iAlarmType.Equals((int)AAType.Level))
                         {
                             strGroupIndex = editAlarm.AlarmHiHi.OnCommentGroup;
                             strRowIndex = editAlarm.AlarmHiHi.OnCommentRow;
                         }
-                        else if (iAlarmType.Equals(1))
+                        else if (iAlarmType.Equals((int)AAType.Deviation))
                         {
                             strGroupIndex = editAlarm.AlarmMajorDeviation.OnCommentGroup;
                             strRowIndex = editAlarm.AlarmMajorDeviation.OnCommentRow;
                         }
-                        else if (iAlarmType.Equals(2))
+                        else if (iAlarmType.Equals((int)AAType.RoC))
                         {
                             strGroupIndex = editAlarm.AlarmRoC.OnCommentGroup;
                             strRowIndex = editAlarm.AlarmRoC.OnCommentRow;
@@ -54,12 +55,12 @@ namespace TDBEditor
                     }
                     else if (strBtnName.Equals(nameof(repoBtnOnComment1)))
                     {
-                        if (iAlarmType.Equals(0))
+                        if (iAlarmType.Equals((int)AAType.Level))
                         {
                             strGroupIndex = editAlarm.AlarmHi.OnCommentGroup;
                             strRowIndex = editAlarm.AlarmHi.OnCommentRow;
                         }
-                        else if (iAlarmType.Equals(1))
+                        else if (iAlarmType.Equals((int)AAType.Deviation))
                         {
                             strGroupIndex = editAlarm.AlarmMinorDeviation.OnCommentGroup;
                             strRowIndex = editAlarm.AlarmMinorDeviation.OnCommentRow;
@@ -106,21 +107,21 @@ namespace TDBEditor
                     {
                         if (strBtnName.Equals(nameof(repoBtnOnComment)))
                         {
-                            if (iAlarmType.Equals(0))
+                            if (iAlarmType.Equals((int)AAType.Level))
                             {
                                 editAlarm.AlarmHiHi.OnCommentGroup = dlgSet._strGroupIndex;
                                 editAlarm.AlarmHiHi.OnCommentRow = dlgSet._strRowIndex;
                                 editAlarm.AlarmHiHi.Label = dlgSet._strPreview;
                                 strLabel = editAlarm.AlarmHiHi.Label;
                             }
-                            else if (iAlarmType.Equals(1))
+                            else if (iAlarmType.Equals((int)AAType.Deviation))
                             {
                                 editAlarm.AlarmMajorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
                                 editAlarm.AlarmMajorDeviation.OnCommentRow = dlgSet._strRowIndex;
                                 editAlarm.AlarmMajorDeviation.Label = dlgSet._strPreview;
                                 strLabel = editAlarm.AlarmMajorDeviation.Label;
                             }
-                            else if (iAlarmType.Equals(2))
+                            else if (iAlarmType.Equals((int)AAType.RoC))
                             {
                                 editAlarm.AlarmRoC.OnCommentGroup = dlgSet._strGroupIndex;
                                 editAlarm.AlarmRoC.OnCommentRow = dlgSet._strRowIndex;
@@ -130,14 +131,14 @@ namespace TDBEditor
                         }
                         else if (strBtnName.Equals(nameof(repoBtnOnComment1)))
                         {
-                            if (iAlarmType.Equals(0))
+                            if (iAlarmType.Equals((int)AAType.Level))
                             {
                                 editAlarm.AlarmHi.OnCommentGroup = dlgSet._strGroupIndex;
                                 editAlarm.AlarmHi.OnCommentRow = dlgSet._strRowIndex;
                                 editAlarm.AlarmHi.Label = dlgSet._strPreview;
                                 strLabel = editAlarm.AlarmHi.Label;
                             }
-                            else if (iAlarmType.Equals(1))
+                            else if (iAlarmType.Equals((int)AAType.Deviation))
                             {
                                 editAlarm.AlarmMinorDeviation.OnCommentGroup = dlgSet._strGroupIndex;
                                 editAlarm.AlarmMinorDeviation.OnCommentRow = dlgSet._strRowIndex;

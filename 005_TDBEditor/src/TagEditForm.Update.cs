@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using static Global.ScriptConstraint;
 
 namespace TDBEditor
 {
@@ -529,7 +530,7 @@ namespace TDBEditor
                 };
 
                 // Alarm type index 4 saves no off-state data. Every other type copies it.
-                if (!cboDigitalAlarmType.SelectedIndex.Equals(4))
+                if (!cboDigitalAlarmType.SelectedIndex.Equals((int)DAType.DeAct))
                 {
                     _digitalTag.digitalAlarm.offData.useComment = alarmSettings.OffUseComment;
                     _digitalTag.digitalAlarm.offData.group = alarmSettings.OffCommentGroup;
@@ -674,7 +675,7 @@ namespace TDBEditor
                 // Type 0 holds limit alarms. Each entry's index is the position in HiHi, Hi, Lo,
                 // LoLo order (0 to 3), not the count of entries added. With only Lo set there is
                 // one entry, with index 2.
-                if (cboAnalogAlarmType.SelectedIndex.Equals(0))
+                if (cboAnalogAlarmType.SelectedIndex.Equals((int)AAType.Level))
                 {
                     ValueType[] values = { alarmSettings.AlarmHiHi, alarmSettings.AlarmHi, alarmSettings.AlarmLo, alarmSettings.AlarmLoLo };
                     for (int i = 0; i < values.Length; i++)
@@ -699,7 +700,7 @@ namespace TDBEditor
 
                     }
                 }
-                else if (cboAnalogAlarmType.SelectedIndex.Equals(1))
+                else if (cboAnalogAlarmType.SelectedIndex.Equals((int)AAType.Deviation))
                 {
                     // Type 1 holds deviation alarms: index 0 is major and index 1 is minor. The
                     // reference target is written only when it has a value.
@@ -731,7 +732,7 @@ namespace TDBEditor
                         }
                     }
                 }
-                else if (cboAnalogAlarmType.SelectedIndex.Equals(2))
+                else if (cboAnalogAlarmType.SelectedIndex.Equals((int)AAType.RoC))
                 {
                     // Type 2 holds a single rate-of-change entry, always at index 0.
                     var rocVal = alarmSettings.AlarmRoC.Value;

@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
+using static Global.ScriptConstraint;
 
 namespace TDBEditor
 {
@@ -369,7 +370,7 @@ namespace TDBEditor
                 // Alarm type 4 hides the whole alarm-off category. The row is found by its
                 // localized caption, so this caption must match the category name the settings
                 // object uses.
-                this.prgDigitalAlarm.GetRowByCaption(alarmOffCaption).Visible = !digitalAlarm.AlarmType.Equals(4);
+                this.prgDigitalAlarm.GetRowByCaption(alarmOffCaption).Visible = !digitalAlarm.AlarmType.Equals((int)DAType.DeAct);
                 this.prgDigitalAlarm.GetRowByFieldName("OnUseComment").Properties.RowEdit = this.repoChkOnComment;
                 this.prgDigitalAlarm.GetRowByFieldName("AckUseComment").Properties.RowEdit = this.repoChkAckComment;
                 this.prgDigitalAlarm.GetRowByFieldName("OffUseComment").Properties.RowEdit = this.repoChkOffComment;
@@ -469,7 +470,7 @@ namespace TDBEditor
                 {
                     switch (analogAlarm.AlarmType)
                     {
-                        case 0:
+                        case (int)AAType.Level:
                             if (onAlarm.index == 0)
                             {
                                 analogAlarmSettings.AlarmHiHi.Value = onAlarm.value;
@@ -511,7 +512,7 @@ namespace TDBEditor
                                 analogAlarmSettings.AlarmLoLo.Action = onAlarm.action;
                             }
                             break;
-                        case 1:
+                        case (int)AAType.Deviation:
                             if (onAlarm.index == 0)
                             {
                                 // The deviation reference comes from the alarm itself, not from
@@ -537,7 +538,7 @@ namespace TDBEditor
                             break;
                         // For rate-of-change alarms the index is not checked. With several
                         // entries, the last one wins.
-                        case 2:
+                        case (int)AAType.RoC:
                             analogAlarmSettings.AlarmRoC.Value = onAlarm.value;
                             analogAlarmSettings.AlarmRoC.OnUseComment = onAlarm.useComment;
                             analogAlarmSettings.AlarmRoC.OnCommentGroup = onAlarm.group;
@@ -553,7 +554,7 @@ namespace TDBEditor
                 this.prgAnalogAlarm.RetrieveFields();
                 switch (analogAlarm.AlarmType)
                 {
-                    case 0:
+                    case (int)AAType.Level:
                         // The four limit rows share one repository checkbox. A handler on it
                         // therefore cannot tell the rows apart from the editor alone.
                         this.prgAnalogAlarm.GetRowByFieldName("AlarmHiHi.OnUseComment").Properties.RowEdit = this.repoChkOnComment;
@@ -565,13 +566,13 @@ namespace TDBEditor
                         this.SetCheckUseComment(analogAlarmSettings.AlarmLo.OnUseComment, TagEditForm.AlarmStatus.OnAlarm, "AlarmLo.Label", true);
                         this.SetCheckUseComment(analogAlarmSettings.AlarmLoLo.OnUseComment, TagEditForm.AlarmStatus.OnAlarm, "AlarmLoLo.Label", true);
                         break;
-                    case 1:
+                    case (int)AAType.Deviation:
                         this.prgAnalogAlarm.GetRowByFieldName("AlarmMajorDeviation.OnUseComment").Properties.RowEdit = this.repoChkOnComment;
                         this.prgAnalogAlarm.GetRowByFieldName("AlarmMinorDeviation.OnUseComment").Properties.RowEdit = this.repoChkOnComment;
                         this.SetCheckUseComment(analogAlarmSettings.AlarmMajorDeviation.OnUseComment, TagEditForm.AlarmStatus.OnAlarm, "AlarmMajorDeviation.Label", true);
                         this.SetCheckUseComment(analogAlarmSettings.AlarmMinorDeviation.OnUseComment, TagEditForm.AlarmStatus.OnAlarm, "AlarmMinorDeviation.Label", true);
                         break;
-                    case 2:
+                    case (int)AAType.RoC:
                         this.prgAnalogAlarm.GetRowByFieldName("AlarmRoC.OnUseComment").Properties.RowEdit = this.repoChkOnComment;
                         this.SetCheckUseComment(analogAlarmSettings.AlarmRoC.OnUseComment, TagEditForm.AlarmStatus.OnAlarm, "AlarmRoC.Label", true);
                         break;
