@@ -86,14 +86,14 @@ namespace SecondaryViewer
             {
                 if (args.Length > nArgumentsNum)
                 {
-                    for (int nIndex = 9; nIndex < args.Length; nIndex++)
+                    for (int nIndex = nArgumentsNum; nIndex < args.Length; nIndex++)
                     {
                         url = url + args[nIndex] + " ";
                     }
                 }
                 else
                 {
-                    url = args[9];
+                    url = args[nArgumentsNum];
                 }
                 _language = args[0];
                 viewerBounds = new Rectangle(int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
