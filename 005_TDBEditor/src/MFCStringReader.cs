@@ -13,19 +13,19 @@ namespace TDBEditor
         { }
 
         /// <summary>
-        /// A lead length of 0xfffe switches to single-byte text and is followed by a second length;
+        /// A lead length of 0xfffe switches to two-byte text and is followed by a second length;
         /// a second marker gives an empty string.
         /// </summary>
         public string ReadCString()
         {
             string res = "";
-            int unicode = 1;
+            int singleByte = 1;
             uint length = ReadStringLength();
             if (length == uint.MaxValue)
             {
                 // The flag starts at 1 and becomes 0 here, so later code doubles the byte count
                 // and reads two bytes per character.
-                unicode = 1 - unicode;
+                singleByte = 1 - singleByte;
                 length = ReadStringLength();
                 if (length == uint.MaxValue)
                 {
@@ -35,12 +35,12 @@ namespace TDBEditor
             uint bytecount = length;
             // With the flag at 0 a length of 5 reads 10 bytes; with it at 1 the length is the byte
             // count.
-            bytecount += (uint)(bytecount * (1 - unicode));
+            bytecount += (uint)(bytecount * (1 - singleByte));
             if (length != 0)
             {
                 byte[] cnt = ReadBytes((int)bytecount);
                 StringBuilder sb = new StringBuilder();
-                if (unicode != 0)
+                if (singleByte != 0)
                 {
                     for (int i = 0; i < length; i++)
                     {
