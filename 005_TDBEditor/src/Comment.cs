@@ -9,7 +9,7 @@ namespace TDBEditor
 {
     public class Comment
     {
-        public static List<Comment> strCommentlist;
+        public static List<Comment> commentList;
 
         public string id { get; set; }
         public string name { get; set; }
@@ -19,7 +19,7 @@ namespace TDBEditor
         {
             // The list is replaced before parsing, so after a failure it holds only the groups
             // read before the error.
-            strCommentlist = new List<Comment>();
+            commentList = new List<Comment>();
 
             try
             {
@@ -39,7 +39,7 @@ namespace TDBEditor
 
                 foreach (var item in groups)//groups
                 {
-                    var strCommentdata = new Comment
+                    var commentGroup = new Comment
                     {
                         id = item["id"].ToString(),
                         name = item["name"].ToString(),
@@ -69,12 +69,12 @@ namespace TDBEditor
                                     col = colIndexProperty.Name,
                                     text = colIndexProperty.Value.ToString(),
                                 };
-                                strCommentdata.tableList.Add(tableItem);
+                                commentGroup.tableList.Add(tableItem);
                             }
                         }
                     }
 
-                    strCommentlist.Add(strCommentdata);
+                    commentList.Add(commentGroup);
                 }
 
                 return true;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace TDBEditor
 {
     /// <summary>
-    /// Picks an alarm comment: a group of Comment.strCommentlist and one of its rows. On OK the
+    /// Picks an alarm comment: a group of Comment.commentList and one of its rows. On OK the
     /// group id, the row and the row's text (the preview) are in the public fields.
     /// </summary>
     public partial class CommentForm : DevExpress.XtraEditors.XtraForm
@@ -22,7 +22,7 @@ namespace TDBEditor
             _strGroupIndex = groupIndex;
             _strRowIndex = rowIndex;
 
-            List<Comment> groups = Comment.strCommentlist ?? new List<Comment>();
+            List<Comment> groups = Comment.commentList ?? new List<Comment>();
             foreach (Comment group in groups)
             {
                 lstGroups.Items.Add(group.name);
@@ -31,7 +31,7 @@ namespace TDBEditor
             lstRows.SelectedIndex = lstRows.Items.IndexOf(rowIndex);
         }
 
-        private Comment SelectedGroup => lstGroups.SelectedIndex < 0 ? null : Comment.strCommentlist[lstGroups.SelectedIndex];
+        private Comment SelectedGroup => lstGroups.SelectedIndex < 0 ? null : Comment.commentList[lstGroups.SelectedIndex];
 
         /// <summary>
         /// The texts of a row, column by column.

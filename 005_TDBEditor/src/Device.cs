@@ -15,13 +15,13 @@ namespace TDBEditor
         public string uuid { get; set; }    
         public string name { get; set; }
 
-        public static List<Device> strDevicelist;
+        public static List<Device> deviceList;
 
         public static void GetDeviceData(string deviceFile)
         {
             // The list is replaced before parsing, so a failed load leaves an empty or partly
             // filled list rather than the previous one.
-            strDevicelist = new List<Device>();
+            deviceList = new List<Device>();
 
             try
             {
@@ -58,7 +58,7 @@ namespace TDBEditor
                         });
                     }
 
-                    strDevicelist.Add(device);
+                    deviceList.Add(device);
                 }
             }
             catch (Exception ex)

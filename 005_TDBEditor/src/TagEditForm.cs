@@ -213,16 +213,16 @@ namespace TDBEditor
             {
                 this.cboDataType.Properties.Items.Add(Database.DataTypeStr[i]);
             }
-            if (Device.strDevicelist != null)
+            if (Device.deviceList != null)
             {
                 // The leading empty entry lets the user leave a tag without a device.
                 this.cboDevice.Properties.Items.Add("");
-                for (int i = 0; i < Device.strDevicelist.Count; i++)
+                for (int i = 0; i < Device.deviceList.Count; i++)
                 {
-                    foreach (Device.station station in Device.strDevicelist[i].stations)
+                    foreach (Device.station station in Device.deviceList[i].stations)
                     {
                         // Each entry is "device.station", one per station of every device.
-                        string item = string.Format("{0}.{1}", Device.strDevicelist[i].name, station.name);
+                        string item = string.Format("{0}.{1}", Device.deviceList[i].name, station.name);
                         this.cboDevice.Properties.Items.Add(item);
                     }
                 }

@@ -81,9 +81,9 @@ namespace Tests.TDBEditor
                 Assert.Equal(3, TagDbEditor._group.Count);
             });
 
-            Assert.Equal(new[] { "PLC1" }, Device.strDevicelist.Select(device => device.name));
+            Assert.Equal(new[] { "PLC1" }, Device.deviceList.Select(device => device.name));
             Assert.Equal(new[] { "hourly" }, DataLogger.LogModels);
-            Assert.Equal("Pumps", Comment.strCommentlist.Single().name);
+            Assert.Equal("Pumps", Comment.commentList.Single().name);
         }
 
         [Fact]

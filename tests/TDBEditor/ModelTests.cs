@@ -152,15 +152,15 @@ namespace Tests.TDBEditor
         {
             string folder = TdbFiles.Create();
             Device.GetDeviceData(Path.Combine(folder, "device.json"));
-            Assert.Equal(new[] { "ST1", "ST2" }, Device.strDevicelist.Single().stations.Select(station => station.name));
+            Assert.Equal(new[] { "ST1", "ST2" }, Device.deviceList.Single().stations.Select(station => station.name));
             Device.GetDeviceData(Path.Combine(folder, "none.json"));
-            Assert.Empty(Device.strDevicelist);
+            Assert.Empty(Device.deviceList);
 
             DataLogger.LoadDataLoggerJson(Path.Combine(folder, "logmodel.json"));
             Assert.Equal(new[] { "hourly" }, DataLogger.LogModels);
 
             Assert.True(Comment.GetCommentData(Path.Combine(folder, "comment.json")));
-            Assert.Equal(new[] { "2:1:Pump", "2:2:overload" }, Comment.strCommentlist.Single().tableList.Where(cell => cell.row == "2").Select(cell => cell.row + ":" + cell.col + ":" + cell.text));
+            Assert.Equal(new[] { "2:1:Pump", "2:2:overload" }, Comment.commentList.Single().tableList.Where(cell => cell.row == "2").Select(cell => cell.row + ":" + cell.col + ":" + cell.text));
             Assert.False(Comment.GetCommentData(Path.Combine(folder, "device.json")));
 
             var table = JsonConvert.DeserializeObject<CommentTable>(@"{ ""groups"": [ { ""id"": 1, ""name"": ""Pumps"", ""comments"": [ { ""pos"": 2, ""cols"": [ { ""pos"": 0, ""comment"": ""Pump overload"" }, { ""pos"": 1, ""comment"": ""Call service"" } ] } ] } ] }");
