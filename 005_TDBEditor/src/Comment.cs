@@ -35,7 +35,7 @@ namespace TDBEditor
 
                 // A missing "groups" key gives null, and the foreach then throws, so the method
                 // returns false.
-                IEnumerable<JToken> groups = (IEnumerable<JToken>)jsonData["groups"];
+                IEnumerable<JToken> groups = jsonData["groups"];
 
                 foreach (var item in groups)//groups
                 {
@@ -46,18 +46,18 @@ namespace TDBEditor
                         tableList = new List<tabledata>()
                     };
 
-                    IEnumerable<JToken> comments = (IEnumerable<JToken>)item["comments"];
+                    IEnumerable<JToken> comments = item["comments"];
                     foreach (var table in comments)//comments
                     {
                         // Each entry of "comments" is a property whose name is the row key.
                         var strRow = table.ToObject<Newtonsoft.Json.Linq.JProperty>().Name;//row
 
-                        IEnumerable<JToken> col = (IEnumerable<JToken>)table;
+                        IEnumerable<JToken> col = table;
                         // Enumerating a property yields its single value, the object of column
                         // entries for that row.
                         foreach (var colelement in col)//col
                         {
-                            IEnumerable<JToken> colList = (IEnumerable<JToken>)colelement;
+                            IEnumerable<JToken> colList = colelement;
                             foreach (var colIndex in colList)//col
                             {
                                 // Each column entry must be a property (column name to text); any
