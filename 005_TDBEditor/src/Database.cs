@@ -42,8 +42,8 @@ namespace TDBEditor
         {
             description = "WELROZA SCADA Tag Database";
             key = string.Empty;
-            version = (int)1;
-            password = string.Empty;    ;
+            version = 1;
+            password = string.Empty;
         }
 
         public Database(string desc, string keylock, int vs, string pw)
