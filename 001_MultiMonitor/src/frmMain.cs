@@ -467,8 +467,8 @@ namespace MultiMonitor
 		{
 			string p_strDataFile = String.Format( "{0}\\designEi.dat", _strRootPath );
 
-            StringBuilder syscallCloseMonitor = new StringBuilder(255);
-            Common.GetPrivateProfileString("InitPage", "InitPage", "", syscallCloseMonitor, 255, p_strDataFile);
+            StringBuilder p_strbInitPage = new StringBuilder(255);
+            Common.GetPrivateProfileString("InitPage", "InitPage", "", p_strbInitPage, 255, p_strDataFile);
 
 
             MakeMultiMonitorCfg(_strRootPath, lstMonitors.Items);
