@@ -84,16 +84,9 @@ namespace SecondaryViewer
             }
             else
             {
-                if (args.Length > nArgumentsNum)
+                for (int nIndex = nArgumentsNum; nIndex < args.Length; nIndex++)
                 {
-                    for (int nIndex = nArgumentsNum; nIndex < args.Length; nIndex++)
-                    {
-                        url = url + args[nIndex] + " ";
-                    }
-                }
-                else
-                {
-                    url = args[nArgumentsNum];
+                    url = url + args[nIndex] + " ";
                 }
                 _language = args[0];
                 viewerBounds = new Rectangle(int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
