@@ -381,6 +381,9 @@ namespace TDBEditor
                 // and "12,5" yield 12.5 and "1E-05" yields 0.00001. A leading plus sign does not
                 // match. Input with no leading number leaves the value null, which clears the limit.
                 Match imatch = Regex.Match(value.ToString(), @"^(?<Value>-?\d+([.,]\d+)?([eE][-+]?\d+)?)");
+                // The matched number is read with a dot as the decimal separator, whatever the
+                // current culture.
+                string number = imatch.Groups["Value"].Value.Replace(',', '.');
 
                 // The cast assumes the converter is applied only to properties of
                 // AnalogAlarmSettings. On any other owner this throws InvalidCastException, and a
@@ -396,10 +399,8 @@ namespace TDBEditor
                 {
                     ValueType v = new ValueType();
 
-                    // The matched number is read with a dot as the decimal separator, whatever the
-                    // current culture.
                     if (imatch.Success)
-                        v.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+                        v.Value = double.Parse(number, CultureInfo.InvariantCulture);
                     else
                         v.Value = null;
 
@@ -450,7 +451,7 @@ namespace TDBEditor
                     DeviationType d = new DeviationType();
 
                     if (imatch.Success)
-                        d.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+                        d.Value = double.Parse(number, CultureInfo.InvariantCulture);
                     else
                         d.Value = null;
 
@@ -480,7 +481,7 @@ namespace TDBEditor
                     RateofChangeType r = new RateofChangeType();
 
                     if (imatch.Success)
-                        r.Value = double.Parse(imatch.Groups["Value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+                        r.Value = double.Parse(number, CultureInfo.InvariantCulture);
                     else
                         r.Value = null;
 
