@@ -104,7 +104,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>The value before the current edit began.</summary>
+        /// <summary>The last value that code set or that passed validation.</summary>
         public object OldEditValue => _oldEditValue;
 
         protected override void OnTextChanged(EventArgs e)
@@ -112,12 +112,6 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
             EditValueChanged?.Invoke(this, e);
             _properties.RaiseEditValueChanged(this);
-        }
-
-        protected override void OnEnter(EventArgs e)
-        {
-            base.OnEnter(e);
-            _oldEditValue = Text;
         }
 
         /// <summary>

@@ -232,6 +232,18 @@ namespace Tests.TDBEditor
                 Assert.False(_form.ValidateChildren());
                 Assert.Equal(Program.resManager.GetString("Msg_Validating_TagName"), Get<TextEdit>("txtTagName").ErrorText);
             }
+            // A press on Update moves the focus there first; the refused name keeps it in the box
+            // on every press, also after the box is entered again.
+            for (int press = 0; press < 2; press++)
+            {
+                if (Get<SimpleButton>("btnUpdate").Focus())
+                {
+                    Update();
+                }
+                Ui.Pump(50);
+            }
+            Assert.Equal(DialogResult.None, _form.DialogResult);
+            Assert.Single(_group.tags, tag => tag.tagName == "RUN");
             Get<TextEdit>("txtTagName").Text = "STOP";
             Assert.True(_form.ValidateChildren());
         }
